@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class DamgeDirectionPosion : DamgeDirection
+{
+    public DeathCam deathCam;
+
+    private void OnTriggerStay(Collider other)
+    {
+        // PoisonZoom is called on every physics step the player stays inside, until poisonCheck
+        // becomes true.
+        if (other.CompareTag("Player") && !deathCam.poisonCheck)
+        {
+            deathCam.PoisonZoom();
+        }
+    }
+}
