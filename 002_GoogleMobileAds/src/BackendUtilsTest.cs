@@ -1,6 +1,6 @@
 using UnityEngine;
 using BackEnd;
-using BackEnd.Util.FinishChecker;
+using static BackEnd.Util.FinishChecker;
 using LitJson;
 using System;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using UnityEngine;
 
 public class MainControler : MonoBehaviour

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using UnityEngine;
 
 public class MainControler2 : MonoBehaviour

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using BackEnd;
-using BackEnd.Util.FinishChecker;
+using static BackEnd.Util.FinishChecker;
 using UnityEngine.Purchasing;
 
 public class MainServer : MonoBehaviour

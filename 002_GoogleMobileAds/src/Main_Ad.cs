@@ -6,7 +6,7 @@ using LitJson;
 using BackEnd;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 
 public class Main_Ad : MonoBehaviour {
     private JsonData ad_table;

@@ -10,7 +10,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.SceneManagement;
 using BackEnd;
 using System.Linq;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 
 public class Main_Server_Chr_Select : MonoBehaviour
 {

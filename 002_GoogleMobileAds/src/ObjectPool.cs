@@ -280,7 +280,7 @@ s_cannon_count = 0, s_sphere_count = 0, s_button_count = 0, s_turning_block_coun
 
         for (int i = 0; i < woodSpawn.Length; i++)
         {
-            woodSpawn[i].wood.SetActive(false);
+            woodSpawn[i].wood.gameObject.SetActive(false);
         }
 
         // The playerExit flag on every up is cleared, whether or not that block is used on this

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.UI;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 
 public class Player : MonoBehaviour
 {

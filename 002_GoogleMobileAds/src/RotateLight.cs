@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 
 public class RotateLight : MonoBehaviour
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using BaseBackendSystem;
 using LitJson;
 

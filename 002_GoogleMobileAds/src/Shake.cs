@@ -1,5 +1,5 @@
 using System.Collections;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System.Collections;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using UnityEngine;
 
 /// <summary>

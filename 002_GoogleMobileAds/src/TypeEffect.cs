@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Corutin_Optimization;
+using static Corutin_Optimization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

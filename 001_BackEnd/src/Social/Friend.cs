@@ -287,7 +287,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().GET;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().GET;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -335,7 +335,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().GET;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().GET;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -383,7 +383,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().GET;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().GET;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -408,7 +408,7 @@ namespace BackEnd.Social
                 parameterList = param.GetValue()
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().POST;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().POST;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -428,7 +428,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().DELETE;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().DELETE;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -452,7 +452,7 @@ namespace BackEnd.Social
                 parameterList = param.GetValue()
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().POST;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().POST;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -473,7 +473,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().DELETE;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().DELETE;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);
@@ -494,7 +494,7 @@ namespace BackEnd.Social
                 RequestUrl = strURI
             };
 
-            FinishChecker._FinishChecker_callbackWithBrro del = ServerNetWork.GetInstance().DELETE;
+            FinishChecker.OFO2 del = ServerNetWork.GetInstance().DELETE;
             del.BeginInvoke(requestArgument, ar =>
             {
                 FinishChecker.GetInstance().resultCheck2(ar, isfinish);

@@ -15,12 +15,27 @@ namespace BackEnd.Value
         private static readonly string version = live;
 
         /// <summary>
+        /// GAME_SERVER_URL (e.g. http://127.0.0.1:7070), read once: when set, the auth, api, lobby
+        /// and www addresses go to that base instead, path kept.
+        /// </summary>
+        private static readonly string gameServerUrl = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+
+        private static string Host(string url)
+        {
+            if (string.IsNullOrEmpty(gameServerUrl))
+            {
+                return url;
+            }
+            return gameServerUrl.TrimEnd('/') + url.Substring(url.IndexOf('/', url.IndexOf("://") + 3));
+        }
+
+        /// <summary>
         /// The {0} slot sits right before the domain, so each prefix must end with a dot or be
         /// empty.
         /// </summary>
-        internal static string authBaseURL = string.Format("https://auth.{0}thebackend.io/federation", version);
-        internal static string gameBaseURL = string.Format("https://api.{0}thebackend.io/data", version);
-        internal static string VALIDATESERVERSETTING = string.Format("https://auth.{0}thebackend.io/game/setting/v1", version);
+        internal static string authBaseURL = Host(string.Format("https://auth.{0}thebackend.io/federation", version));
+        internal static string gameBaseURL = Host(string.Format("https://api.{0}thebackend.io/data", version));
+        internal static string VALIDATESERVERSETTING = Host(string.Format("https://auth.{0}thebackend.io/game/setting/v1", version));
 
         internal static string TIME_GET = gameBaseURL + "/time/v1";
         internal static string GET_SERVER_STATUS = gameBaseURL + "/setting/project";
@@ -33,8 +48,8 @@ namespace BackEnd.Value
         internal static string GET_RANDOM_VALUE = gameBaseURL + "/random/v1";
         internal static string GET_IMAGE_URL = gameBaseURL + "/image/v1";
 
-        internal static string GET_CHANNEL_LIST = string.Format("https://lobby.{0}thebackend.io/chatChannel/public/v1", version);
-        internal static string GET_GUILD_CHANNEL = string.Format("https://lobby.{0}thebackend.io/chatChannel/guild/v1", version);
+        internal static string GET_CHANNEL_LIST = Host(string.Format("https://lobby.{0}thebackend.io/chatChannel/public/v1", version));
+        internal static string GET_GUILD_CHANNEL = Host(string.Format("https://lobby.{0}thebackend.io/chatChannel/guild/v1", version));
 
         internal static string CHAT_METHOD_NAME = "STREAM";
         /// <summary>
@@ -127,7 +142,7 @@ namespace BackEnd.Value
         /// Unlike the others this ignores the environment prefix; {0} is filled by the caller
         /// through string.Format.
         /// </summary>
-        internal static string NOTICE_TEMP = "https://www.thebackend.io/{0}/project/notice/emergency.json";
+        internal static string NOTICE_TEMP = Host("https://www.thebackend.io/{0}/project/notice/emergency.json");
         internal static string EVENT_LIST_GET = gameBaseURL + "/event/v1.1";
         internal static string EVENT_ONE_GET = gameBaseURL + "/event/v1.1/";
 

@@ -1,0 +1,76 @@
+// Stand-in for the ads plug-in's rewarded video: loads at once, and when shown reports its reward and closes.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public static class MobileAds
+    {
+        public static string AppId { get; private set; }
+
+        public static void Initialize(string appId)
+        {
+            AppId = appId;
+        }
+    }
+
+    public class AdRequest
+    {
+        private AdRequest() { }
+
+        public class Builder
+        {
+            public AdRequest Build() { return new AdRequest(); }
+        }
+    }
+
+    // Events are raised synchronously on the caller's thread.
+    public class RewardBasedVideoAd
+    {
+        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+
+        // The reward the ad unit is set up to give (on the real service this is configured per ad unit).
+        public string RewardType = "Reward";
+        public double RewardAmount = 1;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        private string loadedUnit;
+
+        private RewardBasedVideoAd() { }
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            if (request == null || string.IsNullOrEmpty(adUnitId))
+            {
+                loadedUnit = null;
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Invalid request" });
+                return;
+            }
+            loadedUnit = adUnitId;
+            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public bool IsLoaded()
+        {
+            return loadedUnit != null;
+        }
+
+        // Showing uses up the loaded ad: it opens, plays to the end, rewards and closes.
+        public void Show()
+        {
+            if (loadedUnit == null)
+                return;
+            loadedUnit = null;
+            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            OnAdStarted?.Invoke(this, EventArgs.Empty);
+            OnAdRewarded?.Invoke(this, new Reward { Type = RewardType, Amount = RewardAmount });
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

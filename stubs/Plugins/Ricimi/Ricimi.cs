@@ -1,0 +1,4 @@
+// Stand-in for the Ricimi UI kit: the game imports its namespace and uses nothing from it.
+namespace Ricimi
+{
+}

@@ -1,0 +1,67 @@
+// Stand-in for the Unity engine's social sign-in (UnityEngine.Social, SocialPlatforms): keeps state, draws nothing.
+using System;
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface IUserProfile
+    {
+        string userName { get; }
+        string id { get; }
+    }
+
+    public interface ILocalUser : IUserProfile
+    {
+        bool authenticated { get; }
+        void Authenticate(Action<bool> callback);
+    }
+
+    public interface ISocialPlatform
+    {
+        ILocalUser localUser { get; }
+        void Authenticate(ILocalUser user, Action<bool> callback);
+    }
+
+    // The built-in platform: a sign-in is refused unless a test's own call allowed it.
+    public class Local : ISocialPlatform
+    {
+        public sealed class LocalUser : ILocalUser
+        {
+            public string userName { get; internal set; } = "";
+            public string id { get; internal set; } = "0";
+            public bool authenticated { get; internal set; }
+            public void Authenticate(Action<bool> callback) => Social.Active.Authenticate(this, callback);
+        }
+
+        readonly LocalUser user = new LocalUser();
+        internal bool accept;
+        internal string acceptId, acceptName;
+        public ILocalUser localUser => user;
+
+        public void Authenticate(ILocalUser u, Action<bool> callback)
+        {
+            if (accept) { user.authenticated = true; user.id = acceptId; user.userName = acceptName; }
+            callback?.Invoke(user.authenticated);
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    using UnityEngine.SocialPlatforms;
+
+    public static class Social
+    {
+        static readonly Local local = new Local();
+        static ISocialPlatform active;
+        public static ISocialPlatform Active { get => active ?? local; set => active = value; }
+        public static ILocalUser localUser => Active.localUser;
+
+        // Stand-in setter: whether the built-in platform's next sign-in succeeds, and as whom.
+        // false also signs the local user out.
+        public static void SetSignIn(bool accept, string id = "local-user", string userName = "Player")
+        {
+            local.accept = accept; local.acceptId = id; local.acceptName = userName;
+            if (!accept) { var u = (Local.LocalUser)local.localUser; u.authenticated = false; u.id = "0"; u.userName = ""; }
+        }
+    }
+}
