@@ -11,13 +11,16 @@ using UnityEngine;
 using Xunit;
 
 // S16: GameChat joins a public channel of the chat stand-in, talks and leaves; each test uses its own accounts and channel.
+[Collection("server")]
 public class ChatTests : IClassFixture<ChatFixture>
 {
-    readonly ChatFixture servers;
+    readonly ServerFixture game;
+    readonly ChatFixture chat;
 
-    public ChatTests(ChatFixture servers)
+    public ChatTests(ServerFixture game, ChatFixture chat)
     {
-        this.servers = servers;
+        this.game = game;
+        this.chat = chat;
     }
 
     /// <summary>One player: a signed-up account with a nickname, a GameChat, and what its events reported.</summary>
@@ -38,11 +41,11 @@ public class ChatTests : IClassFixture<ChatFixture>
     /// </summary>
     Player SignUp(string name, bool ownChat)
     {
-        var p = new Player { Nick = name + Guid.NewGuid().ToString("N").Substring(0, 6) };
-        Assert.True(Backend.BMember.CustomSignUp("chat-" + p.Nick, "pw").IsSuccess());
+        var p = new Player { Nick = ServerFixture.NewId(name) };
+        game.NewPlayer("chat");
         Assert.True(Backend.BMember.CreateNickname(p.Nick).IsSuccess());
         p.Chat = !ownChat ? Backend.Chat : (GameChat)Activator.CreateInstance(typeof(GameChat), BindingFlags.Instance | BindingFlags.NonPublic,
-            null, new object[] { servers.ClientAppId, SystemInfo.operatingSystem, SystemInfo.deviceModel }, null);
+            null, new object[] { game.ClientAppId, SystemInfo.operatingSystem, SystemInfo.deviceModel }, null);
         p.Chat.OnJoinChannel = (info, session, channel) =>
         {
             if (info.ErrorType == ErrorInfo.LocalErrorType.AuthenticationFailed) p.Refused = info;
@@ -61,7 +64,7 @@ public class ChatTests : IClassFixture<ChatFixture>
     void Join(Player p, string channelUUID)
     {
         ErrorInfo error = null;
-        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Public, "127.0.0.1", (ushort)servers.Chat.Port, channelUUID, out error), error.ToString()));
+        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Public, "127.0.0.1", (ushort)chat.Chat.Port, channelUUID, out error), error.ToString()));
     }
 
     /// <summary>Runs a GameChat call on a worker with a time limit, so a client that blocks fails the test instead of hanging the run.</summary>

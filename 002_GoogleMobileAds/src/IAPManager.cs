@@ -6,8 +6,8 @@ using UnityEngine.Purchasing;
 /// <summary>
 /// The in-app store. It registers the shop's products, and a shop button calls Buy with a product
 /// id. A finished purchase has its receipt checked by the game server and is then handed to the
-/// lobby MainServer's handler for that product, which grants it only when both checks pass. In the
-/// stage only unlimited life is sold, and Item grants it once both checks have passed here.
+/// lobby's MainServer handler for that product, which grants it only when both checks pass. The
+/// stage (no MainServer) sells only unlimited life, and its Item grants it once both checks pass here.
 /// </summary>
 public class IAPManager : MonoBehaviour, IStoreListener
 {
@@ -20,6 +20,9 @@ public class IAPManager : MonoBehaviour, IStoreListener
     public const string Month_Gem = "month_gem";
     public const string Remove_Ad = "remove_ad";
     public const string Unlimited_Life = "unlimited_life";
+
+    public MainServer mainServer;
+    public Item item;
 
     IStoreController controller;
 
@@ -69,10 +72,8 @@ public class IAPManager : MonoBehaviour, IStoreListener
         ObscuredBool ok = product.hasReceipt;
         BackendReturnObject bro = ok ? Backend.Receipt.IsValidateGooglePurchase(product.receipt, product.definition.id) : null;
 
-        MainServer mainServer = FindObjectOfType<MainServer>();
         if (mainServer == null)
         {
-            Item item = FindObjectOfType<Item>();
             if (item != null && product.definition.id == Unlimited_Life && ok && bro.IsSuccess())
                 item.Shop_Unlimited_Life();
             return PurchaseProcessingResult.Complete;

@@ -21,6 +21,47 @@ namespace BackendServer
             }
         }
 
+        /// <summary>Creates a custom account as a sign-up would (for a test's or a data file's setup); returns its gamer inDate.</summary>
+        public string SignUp(string customId, string password)
+        {
+            lock (store)
+            {
+                if (GamerInDate(customId) != null)
+                {
+                    throw new InvalidOperationException("custom id taken: " + customId);
+                }
+                string inDate = CreateAccount("customSignUp");
+                store.Section("accounts")[inDate]["customId"] = customId;
+                store.Section("accounts")[inDate]["password"] = password;
+                store.Save();
+                return inDate;
+            }
+        }
+
+        /// <summary>Opens a session for the account as a login would; returns its access token.</summary>
+        public string NewAccessToken(string gamerInDate)
+        {
+            lock (store)
+            {
+                if (Find(store.Section("accounts"), gamerInDate) == null)
+                {
+                    throw new InvalidOperationException("no account " + gamerInDate);
+                }
+                return Store.Str(IssueTokens(gamerInDate).Body, "accessToken");
+            }
+        }
+
+        /// <summary>The nickname of the live session's account ("" when it has none), or null for an unknown access token.</summary>
+        public string NicknameOf(string accessToken)
+        {
+            lock (store)
+            {
+                JsonData session = Find(store.Section("tokens"), accessToken);
+                JsonData account = session == null ? null : Find(store.Section("accounts"), Store.Str(session, "gamer"));
+                return account == null ? null : Store.Str(account, "nickname") ?? "";
+            }
+        }
+
         private string FindAccount(Func<JsonData, bool> test)
         {
             JsonData accounts = store.Section("accounts");
@@ -106,10 +147,7 @@ namespace BackendServer
                 {
                     return Error(409, "DuplicatedParameterException", "duplicated customGamerId");
                 }
-                string inDate = CreateAccount("customSignUp");
-                store.Section("accounts")[inDate]["customId"] = id;
-                store.Section("accounts")[inDate]["password"] = password;
-                return Created(AuthorizeCode(inDate));
+                return Created(AuthorizeCode(SignUp(id, password)));
             }
             if (type == "customLogin")
             {

@@ -1,4 +1,4 @@
-// Stands in for the chat server's certificate authority: a CA made for this run and a certificate it issues for the chat host name.
+// Stands in for the game's chat server's certificate: a CA made for this run and the certificate it issues for the chat host name.
 using System;
 using System.IO;
 using System.Linq;
