@@ -136,8 +136,9 @@ namespace BackEnd.Chat
 					mDoingAsyncSendStream.PushBack(mSendStream.Data, mSendStream.Position, sendSize);
 					mSendStream.PopFront(sendSize);
 
-					mSslStream.BeginWrite(mDoingAsyncSendStream.Data, mDoingAsyncSendStream.Position, mDoingAsyncSendStream.Length,
-						new AsyncCallback(OnSent2), mDoingAsyncSendStream.Length);
+					mSslStream.Write(mDoingAsyncSendStream.Data, mDoingAsyncSendStream.Position, mDoingAsyncSendStream.Length);
+					mDoingAsyncSendStream.PopFront(sendSize);
+					mIsDoingIssueSendOperation			= false;
 				}
 				catch(Exception)
 				{
