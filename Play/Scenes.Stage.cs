@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.Hosting;
+using static UnityEngine.Hosting.ScenePlayer;
 
 public static partial class Scenes
 {
@@ -23,8 +23,6 @@ public static partial class Scenes
         typeof(VeryBottomFailWall), typeof(Hack_Detector), typeof(Camera_Rock_Tracking), typeof(RotateLight),
         typeof(SkyboxRotator), typeof(WFX_LightFlicker), typeof(CFX_AutoDestructShuriken),
     };
-
-    static T Get<T>() where T : class { return ScenePlayer.Get<T>(); }
 
     static void SetupStage()
     {
@@ -64,10 +62,13 @@ public static partial class Scenes
         save.backGoundSound = clear.backGoundSound = ui.audioSource;
         save.pause = ui.pause.gameObject; save.bag = ui.bag.gameObject;
         // The continue popup (PopUpUi) sits on the story canvas (Item.popUpUi offers lives there) and a copy on the
-        // challenge canvas; a revive (Save) closes the challenge one and the death overlay.
+        // challenge canvas; both canvases sit under one popup root that a revive (Save) closes with the death overlay.
         popUp.transform.SetParent(ui.canvas2.transform, false);
         UnityEngine.Object.Instantiate(popUp.gameObject, ui.canvas.transform);
-        save.DeathPopup = ui.canvas.gameObject; save.BackGround = ui.image.gameObject;
+        save.DeathPopup = new GameObject("DeathPopup"); save.BackGround = ui.image.gameObject;
+        // A restart (Item.Again2) blacks out the screen fade that UI lifts at the start.
+        item.fade = ui.fade;
+        ui.canvas.transform.SetParent(save.DeathPopup.transform, false); ui.canvas2.transform.SetParent(save.DeathPopup.transform, false);
 
         // Dialogue: the chat panel (Chat) holds the typing text (TypeEffect on a Text).
         typeEffect.gameObject.AddComponent<UnityEngine.UI.Text>();
@@ -79,7 +80,7 @@ public static partial class Scenes
         fp.fogController2 = fp.fog2.gameObject.AddComponent<FogController>();
         fp.fogController3 = fp.fog3.gameObject.AddComponent<FogController>();
 
-        // Pool pieces: object i of an array holds script i of its parallel array.
+        // Pool pieces: object i of an array holds script i of its parallel array; spear i holds blades 2i and 2i+1.
         pool.upDown = Objects(pool.up);
         pool.shuriken = Objects(pool.repeatMovements);
         pool.wood = Objects(pool.woodSpawn);
@@ -94,6 +95,7 @@ public static partial class Scenes
             blade.transform.SetParent(pool.spear[i / 2].transform, false);
             blade.shake = blade.gameObject.AddComponent<Shake>();
             Trap(blade.gameObject, player);
+            if (i % 2 == 0) pool.spear[i / 2].AddComponent<SpearCheck>().spearControl = blade;
         }
         foreach (var w in pool.woodSpawn)
         {
@@ -129,7 +131,22 @@ public static partial class Scenes
         npc.tag = "NPC";
         Get<Rock>().transform.SetParent(npc.transform, false);
 
-        Sweep();
+        // The ending (floor 99): the escort knight (npc_player, its model playerControler2) is a second Player, hidden
+        // until Scene5, that no HUD, camera or achievement follows; its last stretch relabels UI's floor banner.
+        var ending = Get<Scene1_Ending>();
+        var escort = UnityEngine.Object.Instantiate(player.gameObject).GetComponent<Player>();
+        escort.tag = "NPC"; escort.stage_Quest_Achivement = null; escort.camraTracking = null;
+        ending.npc_player = Get<Rock2>().npc_player = escort;
+        ending.playerControler2 = escort.GetComponentInChildren<PlayerControler>(true);
+        ending.floor_text = ui.floorText.rectTransform; ending.floor_background = ui.floorBackGroundRect;
+
+        Sweep(StageScripts);
+
+        // The ending's triggers (no script field holds them): a rock that starts the farewell (Rock.ending leaves the
+        // quest NPC alone) and two of Rock2's, the first showing the escort (Scene5), the second resuming the farewell.
+        var endingRock = new GameObject("EndingRock").AddComponent<Rock>();
+        endingRock.ending = true; endingRock.quest_Stage = Get<Quest_Stage>();
+        UnityEngine.Object.Instantiate(Get<Rock2>().gameObject);
 
         // Parked pieces wait in their folders, switched off, until Next() moves them under floor_1.
         Park(pool.brick_Folder, pool.n_brick, pool.f_brick, pool.upDown, pool.turning_block, pool.quest_block,
@@ -143,11 +160,15 @@ public static partial class Scenes
         Park(pool.spear_Folder, pool.spear, pool.shuriken, pool.rotate_brick);
         Park(pool.bird_Floder, new[] { pool.red_Bird, pool.yellow_Bird, pool.blue_Bird });
 
-        // Shown later by the code: popups, overlays, banners, the dialogue and the settings panel.
+        // Shown later by the code: popups, overlays, banners, the dialogue, settings, the ending's escort and clear box.
         foreach (var g in new[] { chat.gameObject, clear.gameObject, ui.canvas.gameObject, ui.canvas2.gameObject,
             ui.image.gameObject, ui.PauseBagBackGround, setting.gameObject, item.server_warnning, item.gem_warnning,
             item.chr_Bonus_Text.gameObject, player.nice_clear.gameObject, player.back_fade.gameObject, player.nice_clear_3,
-            deathCam.PoisonImage, ui.floorBackGroundRect.gameObject, ui.floorText.gameObject })
+            deathCam.PoisonImage, ui.floorBackGroundRect.gameObject, ui.floorText.gameObject, escort.gameObject, ending.clearbox })
+            g.SetActive(false);
+        // The tutorial's hints: the stick demo, the arrows and the map, shown by its steps and dialogue beats.
+        var tutorial = Get<Tutorial_Stage1>();
+        foreach (var g in new[] { tutorial.joyStick_Controller.gameObject, tutorial.signal_Arrow, tutorial.upDownArrow, tutorial.upDownArrow2, typeEffect.map })
             g.SetActive(false);
         // Switched on by the code: the joystick after the intro fade, the light's turn on a floor clear, fog above floor 60.
         joy.enabled = false;
@@ -182,15 +203,15 @@ public static partial class Scenes
             }
     }
 
-    // The field filling made objects for fields the stage leaves unset or that the wiring re-pointed; they are not
-    // in the scene file. Keeps every root that the scene's scripts reach through their fields, destroys the rest.
-    static void Sweep()
+    // The field filling makes objects for fields a scene leaves unset (scripts of other scenes) and for fields the
+    // wiring re-points; they are not in the scene file. Keeps every root the scene's scripts reach through their
+    // fields (objects, components, arrays), destroys the other roots. Call it before switching objects off.
+    static void Sweep(Type[] scripts)
     {
         var kept = new HashSet<Transform>();
         var seen = new HashSet<object>();
         var todo = new Stack<object>();
-        foreach (var t in StageScripts) todo.Push(ScenePlayer.Get(t.Name));
-        todo.Push(Get<GameManager>());
+        foreach (var t in scripts) todo.Push(Get(t.Name));
         while (todo.Count > 0)
         {
             var o = todo.Pop();

@@ -7,7 +7,7 @@ using System.Security.Authentication;
 /// <summary>
 /// The chat stand-in for the chat tests, beside the collection's game-server stand-in (ServerFixture), whose
 /// accounts it checks tokens against. Its certificate comes from a CA made for this run, which Mono trusts in
-/// this test process only.
+/// this test process only. The game server is told where the chat server is, as its lobby hands that out.
 /// </summary>
 public class ChatFixture : IDisposable
 {
@@ -20,6 +20,8 @@ public class ChatFixture : IDisposable
         var certificates = new ChatServer.Certificates();
         Chat = new ChatServer.Server(0, certificates.ServerCertificate, ServerFixture.Current.Server.NicknameOf);
         Chat.Start();
+        ServerFixture.Current.Server.Define("chat", "address", new LitJson.JsonData("127.0.0.1"));
+        ServerFixture.Current.Server.Define("chat", "port", new LitJson.JsonData(Chat.Port));
         TrustForThisProcess(certificates);
     }
 

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using BackEnd;
 using BackEnd.Chat;
 using BackEnd.Game;
+using LitJson;
 using UnityEngine;
 using Xunit;
 
@@ -60,11 +61,40 @@ public class ChatTests : IClassFixture<ChatFixture>
         return p;
     }
 
+    /// <summary>Makes the lobby's public channel list these fresh channels (the chat server opens a channel on its first join).</summary>
+    string[] NewChannels(int count = 1)
+    {
+        string[] uuids = Enumerable.Range(0, count).Select(i => Guid.NewGuid().ToString()).ToArray();
+        game.Server.Define("chat", "publicChannels", JsonMapper.ToJson(uuids));
+        return uuids;
+    }
+
+    /// <summary>As a game would: the lobby's channel list gives the address, port and uuid to join.</summary>
+    static JsonData Channel(Player p, int index = 0)
+    {
+        BackendReturnObject bro = p.Chat.GetChannelList();
+        Assert.True(bro.IsSuccess(), bro.ToString());
+        return bro.GetReturnValuetoJSON()["rows"][index];
+    }
+
     /// <summary>Joins with the access token of the account that logged in last, as the SDK does.</summary>
-    void Join(Player p, string channelUUID)
+    static void Join(Player p, JsonData channel)
     {
         ErrorInfo error = null;
-        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Public, "127.0.0.1", (ushort)chat.Chat.Port, channelUUID, out error), error.ToString()));
+        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Public, channel["serverAddress"].ToString(), (ushort)(int)channel["serverPort"],
+            channel["uuid"].ToString(), out error), error.ToString()));
+    }
+
+    static void Join(Player p, int index = 0)
+    {
+        Join(p, Channel(p, index));
+    }
+
+    /// <summary>The server's word filter becomes these words under a new version.</summary>
+    void NewFilter(params string[] words)
+    {
+        game.Server.Define("chat", "filterWords", JsonMapper.ToJson(words));
+        game.Server.Define("chat", "filterVersion", new JsonData(Guid.NewGuid().ToString()));
     }
 
     /// <summary>Runs a GameChat call on a worker with a time limit, so a client that blocks fails the test instead of hanging the run.</summary>
@@ -100,12 +130,15 @@ public class ChatTests : IClassFixture<ChatFixture>
     [Fact]
     public void TwoPlayersInOneChannelSeeEachOtherJoin()
     {
-        string channel = Guid.NewGuid().ToString();
+        string[] channels = NewChannels(2);
         Player a = SignUp("ann", false);
-        Join(a, channel);
+        JsonData rows = a.Chat.GetChannelList().GetReturnValuetoJSON()["rows"];
+        Assert.Equal(channels, rows.Cast<JsonData>().Select(row => row["uuid"].ToString()));
+        Assert.All(rows.Cast<JsonData>(), row => Assert.Equal("127.0.0.1:" + chat.Chat.Port, row["serverAddress"] + ":" + row["serverPort"]));
+        Join(a, 1);
         PollUntil(() => a.Me != null, a);
         Player b = SignUp("ben", true);
-        Join(b, channel);
+        Join(b, 1);
         try
         {
             PollUntil(() => b.Me != null && b.Sessions.Contains(a.Nick) && a.Joined.Contains(b.Nick), a, b);
@@ -125,15 +158,15 @@ public class ChatTests : IClassFixture<ChatFixture>
     [Fact]
     public void AChatReachesBothAndTheFilterReplacesAWordForThePlayerWhoTurnedItOn()
     {
-        string channel = Guid.NewGuid().ToString();
+        NewChannels();
+        NewFilter("darn", "heck");
         Player a = SignUp("amy", false);
         a.Chat.SetFilterUse(false);
-        Join(a, channel);
+        Join(a);
         PollUntil(() => a.Me != null, a);
         Player b = SignUp("bob", true);
-        GlobalChatFilter.AddChatFilter("darn");
-        b.Chat.SetFilterUse(true);
-        Join(b, channel);
+        Assert.True(b.Chat.SetFilterUse(true));
+        Join(b);
         try
         {
             PollUntil(() => a.Joined.Contains(b.Nick) && b.Me != null, a, b);
@@ -151,12 +184,12 @@ public class ChatTests : IClassFixture<ChatFixture>
     [Fact]
     public void ALeaveIsSeenByTheOther()
     {
-        string channel = Guid.NewGuid().ToString();
+        NewChannels();
         Player a = SignUp("ada", false);
-        Join(a, channel);
+        Join(a);
         PollUntil(() => a.Me != null, a);
         Player b = SignUp("bea", true);
-        Join(b, channel);
+        Join(b);
         try
         {
             PollUntil(() => a.Joined.Contains(b.Nick) && b.Me != null, a, b);
@@ -174,11 +207,55 @@ public class ChatTests : IClassFixture<ChatFixture>
     public void ALoggedOutTokenIsRefused()
     {
         Player p = SignUp("cid", false);
+        NewChannels();
+        JsonData channel = Channel(p);
         Assert.True(Backend.BMember.Logout().IsSuccess());
-        Join(p, Guid.NewGuid().ToString());
+        Join(p, channel);
         PollUntil(() => p.Refused != null, p);
         Assert.Equal("bad access token", p.Refused.Reason);
         Assert.Null(p.Me);
         Assert.Equal(SessionId.None, p.Chat.PublicChannelLocalSessionID);
+    }
+
+    [Fact]
+    public void TheChatStatusSaysWhetherTheChatServerAnswers()
+    {
+        SignUp("dan", false);
+        Assert.Equal("online", Backend.Chat.GetChatStatus().GetReturnValuetoJSON()["status"].ToString());
+        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        closed.Start();
+        closed.Stop();
+        game.Server.Define("chat", "port", new JsonData(((System.Net.IPEndPoint)closed.LocalEndpoint).Port));
+        try
+        {
+            Assert.Equal("offline", Backend.Chat.GetChatStatus().GetReturnValuetoJSON()["status"].ToString());
+        }
+        finally
+        {
+            game.Server.Define("chat", "port", new JsonData(chat.Chat.Port));
+        }
+    }
+
+    /// <summary>GameChat.cs:298 cleared the cached version before comparing it, so every SetFilterUse(true) downloaded the list again.</summary>
+    [Fact]
+    public void TheFilterListIsDownloadedOncePerVersion()
+    {
+        SignUp("eve", false);
+        var log = new System.IO.StringWriter();
+        game.Server.Log = System.IO.TextWriter.Synchronized(log);
+        try
+        {
+            NewFilter("drat");
+            Assert.True(Backend.Chat.SetFilterUse(true));
+            Assert.True(Backend.Chat.SetFilterUse(true));
+            NewFilter("drat", "blast");
+            Assert.True(Backend.Chat.SetFilterUse(true));
+        }
+        finally
+        {
+            game.Server.Log = null;
+        }
+        Assert.Equal(2, log.ToString().Split('\n').Count(line => line.StartsWith("GET /data/chat/v1/filterList ")));
+        Assert.Equal("*****", GlobalChatFilter.Filtering("blast"));
     }
 }

@@ -84,6 +84,7 @@ public sealed class GamePlayer
     {
         Assert.NotNull(server);
         ResetEngine();
+        DefineBoards(server.Server);
         // save_time as the game writes it: the server's utcTime through DateTime.Parse, then ToString (MainServer.cs Awake).
         string now = DateTime.Parse(Backend.Utils.GetServerTime().GetReturnValuetoJSON()["utcTime"].ToString()).ToString();
         var p = new GamePlayer(now);
@@ -105,6 +106,27 @@ public sealed class GamePlayer
             Assert.True(bro.IsSuccess(), table.Key + ": " + bro);
         }
         return p;
+    }
+
+    /// <summary>The lobby's rank boards (RankController's uuids), as the game's operator defines them: the overall
+    /// board on Public_Info.character_All_Level, one board a challenge stage on its best time (lower first); the extra
+    /// data is the player's current character (the podium figure).</summary>
+    public static void DefineBoards(BackendServer.Server server)
+    {
+        string[] uuids =
+        {
+            "550126e0-3d8e-11e9-a6a9-674ce047f81a", "e8e31cc0-3d10-11e9-81a9-73a64b99d99e", "f1188d80-3d10-11e9-a6a9-674ce047f81a",
+            "0d30a160-3d11-11e9-a6a9-674ce047f81a", "dd366a20-3d11-11e9-81a9-73a64b99d99e", "ecdf0d10-3d11-11e9-81a9-73a64b99d99e",
+            "0170b4e0-3d12-11e9-a6a9-674ce047f81a", "0f8bda00-3d12-11e9-81a9-73a64b99d99e", "f8462180-3e8c-11e9-a6a9-674ce047f81a",
+            "45407a70-3d12-11e9-81a9-73a64b99d99e", "56798160-3d12-11e9-81a9-73a64b99d99e",
+        };
+        for (int i = 0; i < uuids.Length; i++)
+            server.Define("ranks", uuids[i], new
+            {
+                title = i == 0 ? "level" : "stage_" + Stages[i - 1], table = PublicInfo,
+                column = i == 0 ? "character_All_Level" : "stage_" + Stages[i - 1],
+                extraColumn = "current_character", order = i == 0 ? "desc" : "asc",
+            });
     }
 
     static void Add(Param param, string key, object value)

@@ -1228,6 +1228,11 @@ public class Item : MonoBehaviour
                 }
                 GameManager.gameManager.MoveStage1Scene();
             }
+            else
+            {
+                // No hearts: the restart is refused and the black fade is taken away again.
+                fade.gameObject.SetActive(false);
+            }
         }
         else
         {

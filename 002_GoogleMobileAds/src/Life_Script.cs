@@ -120,7 +120,7 @@ public class Life_Script : MonoBehaviour
         // minutes.
         CodeStage.AntiCheat.ObscuredTypes.ObscuredInt calculation = result.Days * 24 * 60 + result.Hours * 60 + result.Minutes;
         CodeStage.AntiCheat.ObscuredTypes.ObscuredInt save_values = 10;
-        // The total counts heart and s_heart together, but only heart is written back below.
+        // The total (heart and s_heart) decides whether to refill; only heart is refilled and written back below.
         CodeStage.AntiCheat.ObscuredTypes.ObscuredInt life = int.Parse(item.item_Json["rows"][0]["heart"]["N"].ToString()) + int.Parse(item.item_Json["rows"][0]["s_heart"]["N"].ToString());
         if ((int)calculation >= save_values && (int)life < 5) // 도달했는데 5개보다 작을 떄
         {
@@ -131,7 +131,7 @@ public class Life_Script : MonoBehaviour
                     // One heart per full 10 minutes, e.g. 35 minutes gives 3 hearts with 5 minutes
                     // carried over.
                     CodeStage.AntiCheat.ObscuredTypes.ObscuredInt up_number = (int)calculation / (int)save_values; // 시간이 얼마나 지났는지 계산해서 현재 몇개의 하트인지 적어주고
-                    life = (int)life + (int)up_number;
+                    life = int.Parse(item.item_Json["rows"][0]["heart"]["N"].ToString()) + (int)up_number;
                     if ((int)life > 5)
                     {
                         life = 5;// 5개가 지나도 상관없이 최대 5개로 기록
@@ -178,7 +178,7 @@ public class Life_Script : MonoBehaviour
             {
                 Ad_Life_Check();
             }
-            item.heart = life;
+            item.heart = int.Parse(item.item_Json["rows"][0]["heart"]["N"].ToString());
             item.Update_life();
         }
     }

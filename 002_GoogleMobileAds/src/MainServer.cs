@@ -313,7 +313,7 @@ public class MainServer : MonoBehaviour
             Param save_time = new Param();
             save_time.Add("save_time", date.ToString());
 
-            Backend.GameInfo.Update("item", inDate, save_time);
+            Backend.GameInfo.Update("item", item_Json["rows"][0]["inDate"]["S"].ToString(), save_time);
             item_Json = Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON();
             Debug.Log("필드생성");
         }
@@ -464,9 +464,7 @@ public class MainServer : MonoBehaviour
                     Shop_Shield_5();
                     increase = UnityEngine.Random.Range(1, 3);
                     what = "쉴드";
-                    StartCoroutine(Gift_Box_Co(what));
                     gift_Image.sprite = Shiled_sprite;
-                    return;
                 }
             }
 

@@ -439,8 +439,8 @@ public class Main_Ad : MonoBehaviour {
                     StartCoroutine(Ad_Life_Timer(-hour, 10 - min, -second));
                 }
                 else {
-                    mainServer.Day_Map_Check();
                     life_time_text.gameObject.SetActive(false);
+                    mainServer.Day_Map_Check();
                 }
             }
             else {

@@ -131,8 +131,7 @@ public class Main_Server_Chr_Select : MonoBehaviour
 
     public void Start()
     {
-        // The saved current_character maps to the same indices the Arrow switch uses. The value
-        // "2" has no case, so king_knight stays active, since Awake already assigned it.
+        // The saved current_character maps to the same indices the Arrow switch uses.
         switch (publicTable_Json["rows"][0]["current_character"]["N"].ToString())
         {
             case "0":
@@ -140,6 +139,9 @@ public class Main_Server_Chr_Select : MonoBehaviour
                 break;
             case "1":
                 White_knight();
+                break;
+            case "2":
+                King_knight();
                 break;
             case "3":
                 King_women_knigh();

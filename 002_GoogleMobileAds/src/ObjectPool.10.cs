@@ -234,8 +234,8 @@ public partial class ObjectPool : MonoBehaviour
         Set_Star();
         star.transform.localPosition = new Vector3(-0.52f, 4.97f, -10.4f);
 
-        // updown_count, sphere_count and wood_count are not assigned here, so this stage keeps
-        // whatever values they held before Next_Floor runs, even though upDown[0] is placed below.
+        // sphere_count and wood_count are not assigned here, so they stay at the 0 that
+        // Initialization_Count gave them.
         n_brick_count = 9;
         f_brick_count = 5;
         ladder_count = 3;
@@ -243,6 +243,7 @@ public partial class ObjectPool : MonoBehaviour
 
         soward_count = 2;
         posion_count = 1;
+        updown_count = 1;
 
         Next_Floor();
 

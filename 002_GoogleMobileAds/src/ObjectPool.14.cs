@@ -357,6 +357,7 @@ public partial class ObjectPool : MonoBehaviour
         // depth.
         cannon_count = 2;
         posion_count = 1;
+        soward_count = 1;
 
         Next_Floor();
         cannon[0].transform.localPosition = new Vector3(-1.72f, 1.07f, 0.04199982f);

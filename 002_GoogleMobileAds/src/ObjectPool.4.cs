@@ -105,8 +105,8 @@ public partial class ObjectPool : MonoBehaviour
         ladder[0].transform.localPosition = new Vector3(1.9f, 2.44f, -10.06f);
         ladder[1].transform.localPosition = new Vector3(-4.46f, 3.11f, -10.06f);
 
-        // upDown[0] gets no downCheck or limit on this floor, so it keeps whatever values those
-        // fields already held.
+        // upDown[0] gets no downCheck or limit on this floor, so it keeps the values
+        // Initialization_Count reset them to (rising, limit 8).
         upDown[0].transform.localPosition = new Vector3(7.2f, -0.65f, -10.538f);
         upDown[0].transform.rotation = Quaternion.Euler(0, 0, 0);
         upDown[0].transform.localScale = new Vector3(1.1f, 1.2f, 1.183494f);
@@ -285,7 +285,7 @@ public partial class ObjectPool : MonoBehaviour
         ladder[4].transform.localPosition = new Vector3(-4.73f, 5.62f, -10.06f);
 
         // downCheck true marks a lift that moves down. Lifts 0 and 1 set no limit, so each keeps
-        // whatever limit it already had.
+        // the limit of 8 that Initialization_Count gave it.
         up[0].downCheck = true; // 밑으로 서서히 내려감
         upDown[0].transform.localPosition = new Vector3(-2.91f, 5.29f, -10.67f);
         upDown[0].transform.localScale = new Vector3(1, 1, 1);

@@ -309,8 +309,8 @@ public partial class ObjectPool : MonoBehaviour
         upDown[0].transform.rotation = Quaternion.Euler(-3.425f, 0f, 0f);
         upDown[0].transform.localScale = new Vector3(0.9625f, 0.93739f, 1f);
 
-        // Only upDown[1] gets a limit, set to 20. The other lifts keep whatever limit value they
-        // already hold.
+        // Only upDown[1] gets a limit, set to 20. The other lifts keep the limit of 8
+        // that Initialization_Count gave them.
         up[1].limit = 20f; // 리미트 체크
         upDown[1].transform.localPosition = new Vector3(5.95f, 14.99f, -10.67f);
         upDown[1].transform.rotation = Quaternion.Euler(0f, 0f, 0f);

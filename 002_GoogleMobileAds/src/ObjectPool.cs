@@ -109,7 +109,7 @@ s_cannon_count = 0, s_sphere_count = 0, s_button_count = 0, s_turning_block_coun
         for (int i = 0; i < up.Length; i++)
         {
             up[i].downCheck = false;
-            up[1].limit = 8;
+            up[i].limit = 8;
         }
         for (int i = 0; i < cannon.Length; i++)
         {
@@ -586,10 +586,11 @@ s_cannon_count = 0, s_sphere_count = 0, s_button_count = 0, s_turning_block_coun
                     Floor_59(); break;
                 case 60:  //60층,Floor_60()은 맵에 배치되는 벽돌수(이동수) 
                     Floor_60(); break;
-                // Floor 61 reuses the floor 60 layout and starts the FadeIn3 coroutine on the UI.
+                // Floor 61 reuses the floor 60 layout; the story ends there with the FadeIn3 coroutine on the UI,
+                // a challenge (51-60) at its clear popup.
                 case 61:
                     Floor_60();
-                    ui.StartCoroutine("FadeIn3"); break;
+                    if (!LevelMove.challenge_check) ui.StartCoroutine("FadeIn3"); break;
             }
         }
 

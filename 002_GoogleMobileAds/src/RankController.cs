@@ -1251,9 +1251,7 @@ public class RankController : MonoBehaviour
 
         if (mainServer_Stage.stage9_BestTime.text != "BEST TIME")
         {
-            // This tab takes 9 characters instead of 8, so the label must be at least 19
-            // characters long.
-            bestTime.text = mainServer_Stage.stage9_BestTime.text.Substring(10, 9);
+            bestTime.text = mainServer_Stage.stage9_BestTime.text.Substring(10, 8);
         }
         else
         {
@@ -1285,8 +1283,7 @@ public class RankController : MonoBehaviour
 
         if (mainServer_Stage.stage10_BestTime.text != "BEST TIME")
         {
-            // This tab takes 10 characters, so the label must be at least 20 characters long.
-            bestTime.text = mainServer_Stage.stage10_BestTime.text.Substring(10, 10);
+            bestTime.text = mainServer_Stage.stage10_BestTime.text.Substring(10, 8);
         }
         else
         {

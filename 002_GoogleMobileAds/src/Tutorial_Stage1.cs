@@ -161,8 +161,7 @@ public class Tutorial_Stage1 : MonoBehaviour
                 break;
            
             case 8:
-                chat.SetActive(true);
-                // Floors 1 to 3 show text 41 at once; from floor 4 it is only queued.
+                // Floors 1 to 3 show text 41 at once; from floor 4 it is queued and the chat opening below plays it.
                 if (item.publicTable_Json["rows"][0]["floor"]["N"].ToString() == "1" || item.publicTable_Json["rows"][0]["floor"]["N"].ToString() == "2" || item.publicTable_Json["rows"][0]["floor"]["N"].ToString() == "3")
                 {
                     
@@ -173,6 +172,7 @@ public class Tutorial_Stage1 : MonoBehaviour
                 {
                     typeEffect.textNumber = 41;
                 }
+                chat.SetActive(true);
                 chat_Script.a = -470;
                 // Moves every tutorial box under the brick folder before Push_On, so they are
                 // handled along with the regular bricks.

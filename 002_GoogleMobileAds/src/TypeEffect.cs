@@ -147,7 +147,7 @@ public class TypeEffect : MonoBehaviour
     /// </summary>
     public void NextText()
     {
-        StopCoroutine("ShowText");
+        StopAllCoroutines();
         chatSound.Play();
         // The text offset is only set when a tutorial object is assigned. The tutorial beats from
         // 19 on use tutorial_Stage1 without this check, so they expect it to be set.

@@ -56,9 +56,18 @@ namespace BackendServer
             }
         }
 
+        /// <summary>A copy of an object or array (JsonMapper reads no bare values back, and those need no copy).</summary>
         private static JsonData Copy(JsonData data)
         {
-            return data == null ? null : JsonMapper.ToObject(Store.Json(data));
+            return data == null || !data.IsObject && !data.IsArray ? data : JsonMapper.ToObject(Store.Json(data));
+        }
+
+        /// <summary>The keys of a map of dates (inDates), oldest date first, or newest first.</summary>
+        private static List<string> KeysByDate(JsonData map, bool newest)
+        {
+            List<string> keys = new List<string>(map.Keys);
+            keys.Sort((a, b) => (newest ? -1 : 1) * string.CompareOrdinal(Store.Str(map, a), Store.Str(map, b)));
+            return keys;
         }
 
         /// <summary>Every member of a plain object typed, plus the given extra pairs (already typed).</summary>
@@ -75,9 +84,10 @@ namespace BackendServer
             return typed;
         }
 
+        /// <summary>{"S": text}, or {"NULL": true} for null.</summary>
         internal static JsonData S(string text)
         {
-            return Obj("S", text);
+            return text == null ? Typed(null) : Obj("S", text);
         }
 
         internal static JsonData N(double number)
@@ -108,7 +118,7 @@ namespace BackendServer
             return keys;
         }
 
-        private string Nickname(string gamerInDate)
+        private string GamerNickname(string gamerInDate)
         {
             return Store.Str(Find(store.Section("accounts"), gamerInDate), "nickname");
         }

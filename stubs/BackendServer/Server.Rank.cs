@@ -51,8 +51,7 @@ namespace BackendServer
                     rank = i + 1;
                 }
                 string owner = Store.Str(rows[i], "owner");
-                string nickname = Nickname(owner);
-                JsonData entry = Obj("gamerInDate", S(owner), "nickname", nickname == null ? Typed(null) : S(nickname),
+                JsonData entry = Obj("gamerInDate", S(owner), "nickname", S(GamerNickname(owner)),
                     "score", N(score), "rank", N(rank));
                 if (extra != null)
                 {

@@ -295,7 +295,6 @@ namespace BackEnd.Game
                 // The server's LastModified value serves as the list version that gets compared
                 // and stored.
                 FilteringListVer = bro.GetReturnValuetoJSON()["LastModified"].ToString();
-                FilteringVer = "";
                 if (!FilteringVer.Equals(FilteringListVer))
                 {
                     FilteringVer = FilteringListVer;                    

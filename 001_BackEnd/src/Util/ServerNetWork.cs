@@ -295,6 +295,7 @@ namespace BackEnd.Util
 			request.Headers.Add("os_version", osVersion);
 			request.Headers.Add("device", deviceModel);
 			
+			request.ContentLength = 0; // a POST or PUT without parameters still states its (empty) length
 			if (argument.parameterList != null)
 			{
 				string strBody = JsonMapper.ToJson(argument.parameterList);  // 파라메타를 JSON으로 변환하여 POST 전송할 변수 strBody에 저장
@@ -351,6 +352,7 @@ namespace BackEnd.Util
 			request.Headers.Add("os_version", osVersion);
 			request.Headers.Add("device", deviceModel);
 			
+			request.ContentLength = 0; // a POST or PUT without parameters still states its (empty) length
 			if (argument.parameterList != null)
 			{
 				string strBody = JsonMapper.ToJson(argument.parameterList);  // 파라메타를 JSON으로 변환하여 POST 전송할 변수 strBody에 저장
