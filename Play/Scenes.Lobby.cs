@@ -29,7 +29,8 @@ public static partial class Scenes
         server.waringText.transform.SetParent(server.warningPopUp.transform, false);
         server.CheckPurchasePopUp_Text.transform.SetParent(server.CheckPurchasePopUp.transform, false);
         server.nickNameText.transform.SetParent(server.nickNameSetPopUp.transform, false);
-        server.day_Reward_Text.transform.SetParent(server.day_Reward.transform, false);
+        // The reward text shows over the black fade with either reward box (day_Reward, day_Reward_Gem).
+        server.day_Reward_Text.transform.SetParent(server.blakc_fade.transform, false);
         Only(LobbyScripts);
 
         // Lobby models: only the King's knight (the one Awake takes as current) stands in the lobby.
@@ -40,12 +41,13 @@ public static partial class Scenes
         // Rank podium figures: the rank boards show one per place.
         foreach (var f in typeof(Rank_Animation).GetFields().Where(f => f.FieldType == typeof(GameObject)))
             ((GameObject)f.GetValue(rank)).SetActive(false);
-        // Shown later by the code: popups, fades and the daily-reward box; the shop offers Check_Month_Gem shows; the
-        // character purchase panel; the shop, review, settings, coupon, challenge-stage and exit panels; the stage
-        // walk-in screens; the loading screen; the share caption.
+        // Shown later by the code: popups, fades and the reward boxes (gift, month gem) with their caption; the shop
+        // offers Check_Month_Gem shows; the character purchase panel; the shop, review, settings, coupon,
+        // challenge-stage and exit panels; the stage walk-in screens; the loading screen; the share caption.
         foreach (var g in new[] { server.warningPopUp, server.CheckPurchasePopUp, server.nickNameSetPopUp,
             server.white_fade.gameObject, server.blakc_fade, server.blakc_fade2, server.day_Reward, server.day_Reward_Gem,
-            server.day_Reward_x, server.shop_Month_Gem, server.shop_Remove_Ad, server.shop_Unlimited_Life, server.star_queen,
+            server.day_Reward_x, server.day_Reward_Text.gameObject, server.shop_Month_Gem, server.shop_Remove_Ad,
+            server.shop_Unlimited_Life, server.star_queen,
             select.chr_Purchase_Canvas, select.descriptionText.gameObject, select.fade_Object, Get<Main_Ad>().shop,
             Get<MainServer_Review>().review_popup, setting.gameObject, setting.coupon_canvas, levelMove.levelImage,
             levelMove.exit_Popup, levelMove.moveTop, levelMove.moveMain, levelMove.fadeImage.gameObject })

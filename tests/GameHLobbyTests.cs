@@ -8,7 +8,7 @@ using UnityEngine.Hosting;
 using Xunit;
 
 /// <summary>What the H tests share: the lobby entered, its texts, the player's logs, the server's clock.</summary>
-static class H
+static class GameH
 {
     public static MainServer Lobby()
     {
@@ -71,25 +71,25 @@ public class GameHLobbyTests : IDisposable
 
     public void Dispose()
     {
-        H.Thaw();
+        GameH.Thaw();
     }
 
     [Fact]
     public void G9_WalletShowsCoinsGemsAndHearts()
     {
         GamePlayer.New(server, q => { q.Rows["item"]["coin"] = 56789; q.Rows["item"]["gem"] = 1234; q.Rows["item"]["heart"] = 3; q.Rows["item"]["s_heart"] = 1; });
-        H.Lobby();
-        Assert.Equal("56,789", H.Text("MainServer.coin_amount"));
-        Assert.Equal("1,234", H.Text("MainServer.gem_amount"));
-        Assert.Equal("4/5", H.Text("MainServer.heart_amount"));
+        GameH.Lobby();
+        Assert.Equal("56,789", GameH.Text("MainServer.coin_amount"));
+        Assert.Equal("1,234", GameH.Text("MainServer.gem_amount"));
+        Assert.Equal("4/5", GameH.Text("MainServer.heart_amount"));
         Assert.False(GameManager.stage_check);
 
         // Unlimited life: hearts show Full, no heart timer, and the shop no longer offers it.
         GamePlayer.New(server, q => { q.Rows["item"]["heart"] = 1; q.Rows["item"]["Unlimited_Life"] = 1; });
-        var main = H.Lobby();
+        var main = GameH.Lobby();
         ScenePlayer.Frames(30);
-        Assert.Equal("Full", H.Text("MainServer.heart_amount"));
-        Assert.Null(H.Text("Main_Ad.life_time_text"));
+        Assert.Equal("Full", GameH.Text("MainServer.heart_amount"));
+        Assert.Null(GameH.Text("Main_Ad.life_time_text"));
         Assert.False(main.shop_Unlimited_Life.activeSelf);
         Assert.True(main.shop_Remove_Ad.activeSelf && main.shop_Month_Gem.activeSelf);
         Assert.Empty(ScenePlayer.Exceptions);
@@ -98,49 +98,49 @@ public class GameHLobbyTests : IDisposable
     [Fact]
     public void G10_HeartTimerCountsDownAndRefillsOneHeart()
     {
-        DateTime t0 = H.Freeze();
-        string saved = H.GameTime(t0.AddSeconds(-590));
+        DateTime t0 = GameH.Freeze();
+        string saved = GameH.GameTime(t0.AddSeconds(-590));
         var p = GamePlayer.New(server, q => { q.Rows["item"]["heart"] = 3; q.Rows["item"]["save_time"] = saved; q.Rows["Public_Info"]["floor"] = 12; });
-        H.Lobby();
-        Assert.Equal("3/5", H.Text("MainServer.heart_amount"));
-        Assert.Equal("00:09", H.Text("Main_Ad.life_time_text"));
+        GameH.Lobby();
+        Assert.Equal("3/5", GameH.Text("MainServer.heart_amount"));
+        Assert.Equal("00:09", GameH.Text("Main_Ad.life_time_text"));
 
         server.Server.Clock = () => t0.AddMinutes(1);
         ScenePlayer.RunFor(10.5f);
         var item = p.Stored("item");
         Assert.Equal("4", item["heart"]["N"].ToString());
         Assert.Equal(DateTime.Parse(saved).AddMinutes(10).ToString(), item["save_time"]["S"].ToString());
-        Assert.Equal("4/5", H.Text("MainServer.heart_amount"));
-        Assert.Equal("09:09", H.Text("Main_Ad.life_time_text"));
+        Assert.Equal("4/5", GameH.Text("MainServer.heart_amount"));
+        Assert.Equal("09:09", GameH.Text("Main_Ad.life_time_text"));
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
     [Fact]
     public void G10_AfterAnAbsenceHeartsRefillPerTenMinutesAndTheNextCountsDown()
     {
-        DateTime t0 = H.Freeze();
-        string saved = H.GameTime(t0.AddSeconds(-25 * 60 - 30));
+        DateTime t0 = GameH.Freeze();
+        string saved = GameH.GameTime(t0.AddSeconds(-25 * 60 - 30));
         var p = GamePlayer.New(server, q => { q.Rows["item"]["heart"] = 1; q.Rows["item"]["save_time"] = saved; q.Rows["Public_Info"]["floor"] = 12; });
-        H.Lobby();
+        GameH.Lobby();
         var item = p.Stored("item");
         Assert.Equal("3", item["heart"]["N"].ToString());
         Assert.Equal(DateTime.Parse(saved).AddMinutes(20).ToString(), item["save_time"]["S"].ToString());
-        Assert.Equal("3/5", H.Text("MainServer.heart_amount"));
-        Assert.Equal("04:29", H.Text("Main_Ad.life_time_text"));
+        Assert.Equal("3/5", GameH.Text("MainServer.heart_amount"));
+        Assert.Equal("04:29", GameH.Text("Main_Ad.life_time_text"));
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
     [Fact]
     public void G10_APlayerWithoutSaveTimeGetsOneADayBackAndIsRefilledToFive()
     {
-        DateTime t0 = H.Freeze();
+        DateTime t0 = GameH.Freeze();
         var p = GamePlayer.New(server, q => { q.Rows["item"]["heart"] = 2; q.Rows["item"].Remove("save_time"); q.Rows["Public_Info"]["floor"] = 12; });
-        H.Lobby();
+        GameH.Lobby();
         var item = p.Stored("item");
         Assert.Equal("5", item["heart"]["N"].ToString());
-        Assert.Equal(H.GameTime(t0), item["save_time"]["S"].ToString());
-        Assert.Equal("5/5", H.Text("MainServer.heart_amount"));
-        Assert.Null(H.Text("Main_Ad.life_time_text"));
+        Assert.Equal(GameH.GameTime(t0), item["save_time"]["S"].ToString());
+        Assert.Equal("5/5", GameH.Text("MainServer.heart_amount"));
+        Assert.Null(GameH.Text("Main_Ad.life_time_text"));
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
@@ -148,7 +148,7 @@ public class GameHLobbyTests : IDisposable
     public void G21_ReviewPopupOnceFeedbackLogAndPartnerGameLog()
     {
         var p = GamePlayer.New(server, q => q.Rows["Quest_Achievements"]["Quest_State"] = 4);
-        var main = H.Lobby();
+        var main = GameH.Lobby();
         var review = ScenePlayer.Get<MainServer_Review>();
         review.Review_Check();
         Assert.False(review.review_popup.activeSelf);
@@ -164,10 +164,10 @@ public class GameHLobbyTests : IDisposable
         review.Review_Log();
         Assert.True(main.warningPopUp.activeSelf);
         Assert.Contains("의견 감사합니다", main.waringText.text);
-        Assert.Equal("More floors please", H.Logs("Review_Log", p).Single()["의견"].ToString());
+        Assert.Equal("More floors please", GameH.Logs("Review_Log", p).Single()["의견"].ToString());
 
         ScenePlayer.Get<LevelMove>().OnePunch();
-        Assert.Equal("0", H.Logs("OnePunch", p).Single()["Check"].ToString());
+        Assert.Equal("0", GameH.Logs("OnePunch", p).Single()["Check"].ToString());
         Assert.Contains("market://details?id=com.example.partnergame", Application.OpenedURLs);
         Assert.Empty(ScenePlayer.Exceptions);
     }

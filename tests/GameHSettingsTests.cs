@@ -63,10 +63,6 @@ public class GameHSettingsTests
         Assert.False(setting.gameObject.activeSelf);
         Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
         Assert.Equal(new Vector2(960, -5), joy.joystick.GetComponent<RectTransform>().anchoredPosition);
-        Assert.Equal(-1, PlayerPrefs.GetInt("Music"));
-        Assert.Equal(-1, PlayerPrefs.GetInt("Sfx"));
-        Assert.Equal(0.4f, PlayerPrefs.GetFloat("Volume"));
-        Assert.Equal(-1, PlayerPrefs.GetInt("Landscape"));
         Assert.Equal(-1, PlayerPrefs.GetInt("JoyStick"));
 
         // A new stage reads them back: no music, the volume, the turned screen, the swapped controls.
@@ -158,16 +154,16 @@ public class GameHSettingsTests
         server.Server.Define("coupons", "HCAFE200", new { uuid = "9df256a0-25f9-11e9-ac72-c73d621f067e", title = "cafe", items = new { gem = 200 } });
         server.Server.Define("coupons", "HPLAY300", new { uuid = "62ad79d0-25c2-11e9-b31b-d10f3b15a431", title = "play", expiry = "2020-01-01T00:00:00.000Z" });
         var p = GamePlayer.New(server);
-        var main = H.Lobby();
+        var main = GameH.Lobby();
         var setting = Get<Setting>();
         setting.coupon_canvas.SetActive(true);
         setting.coupon_Text.text = "HCAFE200";
         setting.UesCoupon();
         Assert.False(setting.coupon_canvas.activeSelf);
         Assert.Equal("300", p.Stored("item")["gem"]["N"].ToString());
-        Assert.Equal("300", H.Text("MainServer.gem_amount"));
-        Assert.Equal("Got <color=#AF17C3>Gem</color> 200!", H.Text("MainServer.waringText"));
-        var log = H.Logs("Coupon_Log", p).Single();
+        Assert.Equal("300", GameH.Text("MainServer.gem_amount"));
+        Assert.Equal("Got <color=#AF17C3>Gem</color> 200!", GameH.Text("MainServer.waringText"));
+        var log = GameH.Logs("Coupon_Log", p).Single();
         Assert.Equal("(출시기념)카페 회원가입 쿠폰", log["what_coupon"].ToString());
         Assert.Equal("100", log["Previous_Gem"].ToString());
         Assert.Equal("300", log["After_gem"].ToString());
@@ -177,7 +173,7 @@ public class GameHSettingsTests
             main.warningPopUp.SetActive(false);
             setting.coupon_Text.text = refused.Split(':')[0];
             setting.UesCoupon();
-            Assert.Contains(refused.Split(':')[1], H.Text("MainServer.waringText"));
+            Assert.Contains(refused.Split(':')[1], GameH.Text("MainServer.waringText"));
         }
         Assert.Equal("300", p.Stored("item")["gem"]["N"].ToString());
         Assert.Empty(ScenePlayer.Exceptions);

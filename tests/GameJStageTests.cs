@@ -124,6 +124,7 @@ public class GameJStageTests
         NoExceptions();
     }
 
+    // Floor 31 places lift 0 and floor 46 sword 0: their counts have to bring them out of the folders.
     [Fact]
     public void G28_TheLiftOfFloor31AndTheSwordOfFloor46StandOnTheirFloors()
     {
@@ -134,6 +135,7 @@ public class GameJStageTests
         Lay(46);
         Assert.Equal(1, OnFloor(Pool.soward));
         Assert.Equal(new Vector3(0.05f, 5.99f, -10.43f), Pool.soward[0].transform.localPosition);
+        NoExceptions();
     }
 
     [Fact]

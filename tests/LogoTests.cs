@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
+// The intro scene initialises the SDK, so this joins the collection that points the SDK at the stand-in server.
+[Collection("server")]
 public class LogoTests
 {
     [Fact]

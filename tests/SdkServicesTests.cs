@@ -24,7 +24,7 @@ public abstract class ServiceTests : IDisposable
 
     protected void Define(string section, string key, object value)
     {
-        Define(section, key, value);
+        fixture.Server.Define(section, key, value);
         defined.Add(new[] { section, key });
     }
 
@@ -32,7 +32,7 @@ public abstract class ServiceTests : IDisposable
     {
         foreach (string[] definition in defined)
         {
-            Define(definition[0], definition[1], null);
+            fixture.Server.Define(definition[0], definition[1], null);
         }
     }
 
@@ -195,6 +195,8 @@ public class SdkServicesTests : ServiceTests
         Json(Backend.Chart.GetChartAndSave());
         Assert.Equal("50", JsonMapper.ToObject(PlayerPrefs.GetString(v1))["rows"][0]["price"]["N"].ToString());
         Assert.Equal("100", JsonMapper.ToObject(PlayerPrefs.GetString(v2))["rows"][0]["price"]["N"].ToString());
+        PlayerPrefs.DeleteKey(v1);
+        PlayerPrefs.DeleteKey(v2);
     }
 
     [Fact]

@@ -173,27 +173,17 @@ namespace BackendServer
         }
 
         [Route("GET", "/data/notice/v1.1", Auth.Gamer)]
-        private Reply NoticeList(Request r)
+        [Route("GET", "/data/event/v1.1", Auth.Gamer)]
+        private Reply NoticeOrEventList(Request r)
         {
-            return ListOf("notices");
+            return ListOf(r.Segments[1] + "s");
         }
 
         [Route("GET", "/data/notice/v1.1/{inDate}", Auth.Gamer)]
-        private Reply NoticeOne(Request r)
-        {
-            return OneOf("notices", r.Arg("inDate"));
-        }
-
-        [Route("GET", "/data/event/v1.1", Auth.Gamer)]
-        private Reply EventList(Request r)
-        {
-            return ListOf("events");
-        }
-
         [Route("GET", "/data/event/v1.1/{inDate}", Auth.Gamer)]
-        private Reply EventOne(Request r)
+        private Reply NoticeOrEventOne(Request r)
         {
-            return OneOf("events", r.Arg("inDate"));
+            return OneOf(r.Segments[1] + "s", r.Arg("inDate"));
         }
 
         /// <summary>The www host's file: its folder is the lower-case hex HMAC-SHA256 of the client app id.</summary>
@@ -249,8 +239,13 @@ namespace BackendServer
             return Ok(Obj("rows", rows));
         }
 
-        private Reply ChartContents(string fileId, int version)
+        /// <summary>{"rows": [the chart's rows, typed]}: /chart/v2/{id} reads a v2 file, /chart/{uuid} a v1 one.</summary>
+        [Route("GET", "/data/chart/v2/{fileId}", Auth.Gamer)]
+        [Route("GET", "/data/chart/{fileId}", Auth.Gamer)]
+        private Reply ChartContents(Request r)
         {
+            string fileId = r.Arg("fileId");
+            int version = r.Segments.Length == 4 ? 2 : 1;
             JsonData charts = store.Section("charts");
             foreach (string name in charts.Keys)
             {
@@ -265,18 +260,6 @@ namespace BackendServer
                 }
             }
             return NotFound("chart file");
-        }
-
-        [Route("GET", "/data/chart/v2/{fileId}", Auth.Gamer)]
-        private Reply ChartV2(Request r)
-        {
-            return ChartContents(r.Arg("fileId"), 2);
-        }
-
-        [Route("GET", "/data/chart/{uuid}", Auth.Gamer)]
-        private Reply ChartV1(Request r)
-        {
-            return ChartContents(r.Arg("uuid"), 1);
         }
 
         /// <summary>Every probability file: title, and selectedProbabilityCardFile (v1) or selectedProbabilityFileId (v2).</summary>
@@ -325,22 +308,13 @@ namespace BackendServer
             return drawn;
         }
 
-        private Reply DrawOne(string fileId, int version)
-        {
-            JsonData drawn = Draw(fileId, version, 1);
-            return drawn == null ? NotFound("probability file") : drawn.Count == 0 ? BadParameter("weights") : Ok(Obj("element", drawn[0]));
-        }
-
+        /// <summary>{"element": one item}: /probability/v1/{id} draws from a v2 file, /random/v1/{uuid} from a v1 one.</summary>
         [Route("GET", "/data/probability/v1/{fileId}", Auth.Gamer)]
-        private Reply ProbabilityV2(Request r)
+        [Route("GET", "/data/random/v1/{fileId}", Auth.Gamer)]
+        private Reply Probability(Request r)
         {
-            return DrawOne(r.Arg("fileId"), 2);
-        }
-
-        [Route("GET", "/data/random/v1/{uuid}", Auth.Gamer)]
-        private Reply ProbabilityV1(Request r)
-        {
-            return DrawOne(r.Arg("uuid"), 1);
+            JsonData drawn = Draw(r.Arg("fileId"), r.Segments[1] == "random" ? 1 : 2, 1);
+            return drawn == null ? NotFound("probability file") : drawn.Count == 0 ? BadParameter("weights") : Ok(Obj("element", drawn[0]));
         }
 
         /// <summary>{"elements": [count items]}, count from 1 to 100.</summary>

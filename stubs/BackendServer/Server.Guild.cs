@@ -155,17 +155,13 @@ namespace BackendServer
             });
         }
 
+        /// <summary>{"guild": typed info} of a guild, or of the caller's own (myGuild).</summary>
         [Route("GET", "/data/social/guild/v1/{guild}", Auth.Gamer)]
+        [Route("GET", "/data/social/guild/v1/myGuild", Auth.Gamer)]
         private Reply GuildInfo(Request r)
         {
-            return Find(Guilds(), r.Arg("guild")) == null ? NotFound("guild") : Ok(Obj("guild", GuildRow(r.Arg("guild"))));
-        }
-
-        [Route("GET", "/data/social/guild/v1/myGuild", Auth.Gamer)]
-        private Reply MyGuild(Request r)
-        {
-            string inDate = GuildOf(r.GamerInDate);
-            return inDate == null ? NotFound("guild of the gamer") : Ok(Obj("guild", GuildRow(inDate)));
+            string inDate = r.Segments[4] == "myGuild" ? GuildOf(r.GamerInDate) : r.Arg("guild");
+            return Find(Guilds(), inDate) == null ? NotFound("guild") : Ok(Obj("guild", GuildRow(inDate)));
         }
 
         /// <summary>Newest first, paged by firstKey (a guild inDate) or offset, and limit.</summary>

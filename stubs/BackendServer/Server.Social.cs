@@ -42,33 +42,19 @@ namespace BackendServer
             return Store.Child(Store.Child(store.Section("friends"), gamer), list);
         }
 
-        private Reply FriendRows(Request r, string list)
+        /// <summary>Friends, received requests and sent requests: inDate (the gamer's), nickname, createdAt; newest first, paged by limit and offset.</summary>
+        [Route("GET", "/data/social/friend/v1.2", Auth.Gamer)]
+        [Route("GET", "/data/social/friend/requestFriend/v1.2", Auth.Gamer)]
+        [Route("GET", "/data/social/friend/sendFriendRequest/v1.2", Auth.Gamer)]
+        private Reply FriendRows(Request r)
         {
-            JsonData entries = FriendList(r.GamerInDate, list);
+            JsonData entries = FriendList(r.GamerInDate, r.Segments[3] == "requestFriend" ? "received" : r.Segments[3] == "sendFriendRequest" ? "sent" : "friends");
             List<JsonData> rows = new List<JsonData>();
             foreach (string other in KeysByDate(entries, true))
             {
                 rows.Add(Obj("inDate", S(other), "nickname", S(GamerNickname(other)), "createdAt", S(Store.Str(entries, other))));
             }
             return Page(r, rows, "inDate");
-        }
-
-        [Route("GET", "/data/social/friend/v1.2", Auth.Gamer)]
-        private Reply Friends(Request r)
-        {
-            return FriendRows(r, "friends");
-        }
-
-        [Route("GET", "/data/social/friend/requestFriend/v1.2", Auth.Gamer)]
-        private Reply ReceivedRequests(Request r)
-        {
-            return FriendRows(r, "received");
-        }
-
-        [Route("GET", "/data/social/friend/sendFriendRequest/v1.2", Auth.Gamer)]
-        private Reply SentRequests(Request r)
-        {
-            return FriendRows(r, "sent");
         }
 
         /// <summary>Moves the pair out of from's list and to's counterpart; false when from's list lacks it.</summary>
@@ -110,16 +96,13 @@ namespace BackendServer
             return NoContent();
         }
 
+        /// <summary>Revokes a sent request, or rejects a received one.</summary>
         [Route("DELETE", "/data/social/friend/sendFriendRequest/v1.2/{gamer}", Auth.Gamer)]
-        private Reply RevokeRequest(Request r)
-        {
-            return Unlink(r.GamerInDate, "sent", r.Arg("gamer"), "received") ? NoContent() : NotFound("friend request");
-        }
-
         [Route("DELETE", "/data/social/friend/requestFriend/v1.2/{gamer}", Auth.Gamer)]
-        private Reply RejectFriend(Request r)
+        private Reply DropRequest(Request r)
         {
-            return Unlink(r.GamerInDate, "received", r.Arg("gamer"), "sent") ? NoContent() : NotFound("friend request");
+            bool sent = r.Segments[3] == "sendFriendRequest";
+            return Unlink(r.GamerInDate, sent ? "sent" : "received", r.Arg("gamer"), sent ? "received" : "sent") ? NoContent() : NotFound("friend request");
         }
 
         [Route("POST", "/data/social/friend/v1.2", Auth.Gamer)]
