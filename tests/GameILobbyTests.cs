@@ -1,3 +1,4 @@
+using System.Threading;
 // Issue I: the lobby's characters and their shop (G13, G14), rewarded ads (G16), ranking (G19), stage select and
 // start (G20), achievements and quests (G22, G23) in the lobby scene "Main1", and the ads mediation consent (G43).
 using System;
@@ -44,9 +45,12 @@ public class GameILobbyTests
         Assert.True(bro.IsSuccess(), bro.ToString());
     }
 
-    JsonData[] MyLogs(GamePlayer p, string type)
+    // Logs written through the SDK's callback form arrive on a worker thread: wait for at least that many.
+    JsonData[] MyLogs(GamePlayer p, string type, int atLeast = 1)
     {
-        return server.Server.Logs(type).Cast<JsonData>().Where(l => l["owner"].ToString() == p.GamerInDate).ToArray();
+        JsonData[] logs = null;
+        SpinWait.SpinUntil(() => (logs = server.Server.Logs(type).Cast<JsonData>().Where(l => l["owner"].ToString() == p.GamerInDate).ToArray()).Length >= atLeast, 5000);
+        return logs;
     }
 
     // ---------- G13: character shop ----------
@@ -250,7 +254,7 @@ public class GameILobbyTests
             server.Server.Clock = () => clock().AddHours(2);
             ad.Ad_Coin_Click();
             Assert.True(N(p.Stored("item"), "coin") >= coin + 500);
-            Assert.Equal(2, MyLogs(p, "Ad_Log").Length);
+            Assert.Equal(2, MyLogs(p, "Ad_Log", 2).Length);
         }
         finally { server.Server.Clock = clock; }
         Assert.Empty(ScenePlayer.Exceptions);
@@ -273,14 +277,14 @@ public class GameILobbyTests
         ad.Ad_Shield_Click();
         ScenePlayer.RunFor(0.5f);
         Assert.Equal("00 : 59", ad.shield_timer_text.text);
-        Assert.Equal(new[] { "gem", "Heart", "Gift_Box" }, MyLogs(p, "Ad_Log").Select(l => l["data"]["What_Ad"].ToString()));
+        Assert.Equal(new[] { "Gift_Box", "Heart", "gem" }, MyLogs(p, "Ad_Log", 3).Select(l => l["data"]["What_Ad"].ToString()).OrderBy(w => w, StringComparer.Ordinal));
         Assert.Single(MyLogs(p, "Gift_Box"));
         Assert.NotEqual("1/5/2019 11:45:31 PM", p.Stored(GamePlayer.Ad)["ad_Shield"]["S"].ToString());
 
         // Hearts left: no heart ad.
         ad.Ad_Heart_Click();
         Assert.Equal(Menu(186), Popup.text);
-        Assert.Equal(3, MyLogs(p, "Ad_Log").Length);
+        Assert.Equal(3, MyLogs(p, "Ad_Log", 3).Length);
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
