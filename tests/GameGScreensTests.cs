@@ -56,7 +56,7 @@ public class GameGScreensTests
         var gm = GameManager.gameManager;
         Assert.Equal("jp", (string)gm.nation);
         Assert.False(gm.loadingImage.activeSelf);
-        UnityEngine.Random.InitState(1);
+        UnityEngine.Random.InitState(1); // a draw that picks a tip (0 would keep the old text)
         gm.MoveLoadingMainScene();
         var tips = new[] { 196, 197, 198, 199, 200, 216 }.Select(i => gm.menu[i]["jp"].ToString());
         Assert.Contains(gm.tip.text, tips);
@@ -64,19 +64,16 @@ public class GameGScreensTests
         ScenePlayer.Frame();
         Assert.Equal("Main1", ScenePlayer.ActiveSceneName);
         // Each scene's own GameManager moves on to the next: by name, or by build index (5).
-        var moves = new Tuple<Action<GameManager>, string>[]
+        var moves = new (Action<GameManager> move, string scene)[]
         {
-            Tuple.Create<Action<GameManager>, string>(g => g.MoveIntroScene(), "Intro(Game)"),
-            Tuple.Create<Action<GameManager>, string>(g => g.MoveScene1(), "Scene1"),
-            Tuple.Create<Action<GameManager>, string>(g => g.MoveScene1_2(), "Scene1_2"),
-            Tuple.Create<Action<GameManager>, string>(g => g.MoveMainScene(), "Main1"),
-            Tuple.Create<Action<GameManager>, string>(g => g.MoveStage1Scene(), "Stage"),
+            (g => g.MoveIntroScene(), "Intro(Game)"), (g => g.MoveScene1(), "Scene1"), (g => g.MoveScene1_2(), "Scene1_2"),
+            (g => g.MoveMainScene(), "Main1"), (g => g.MoveStage1Scene(), "Stage"),
         };
         foreach (var move in moves)
         {
-            move.Item1(GameManager.gameManager);
+            move.move(GameManager.gameManager);
             ScenePlayer.Frame();
-            Assert.Equal(move.Item2, ScenePlayer.ActiveSceneName);
+            Assert.Equal(move.scene, ScenePlayer.ActiveSceneName);
         }
     }
 
@@ -144,7 +141,7 @@ public class GameGScreensTests
         screen.customid.text = id;
         screen.custompw.text = "other";
         screen.SignUp();
-        screen.SignUp();
+        screen.SignUp(); // a second try does not stack a second close handler
         ScenePlayer.Frame();
         Assert.Equal("SignUp", ScenePlayer.ActiveSceneName);
         Assert.True(panel.modalPanelObject.activeSelf);
@@ -171,7 +168,7 @@ public class GameGScreensTests
             screen.CustomSignUp();
             Assert.NotNull(server.Server.GamerInDate(id));
             screen.CustomLogin();
-            Assert.Contains("-------------CustomLogin-------------", log.Text);
+            Assert.EndsWith("\n200", log.Text.TrimEnd());
             Assert.Null(Nickname());
             screen.ACreateNickname();
             Assert.True(SpinWait.SpinUntil(() => Nickname() == "dddd", 10000));
@@ -190,6 +187,7 @@ public class GameGScreensTests
 
             // The update names a fixed inDate that is none of this player's rows: nothing changes.
             screen.GameInfoUpdate();
+            Assert.Contains("row not found", log.Text);
             Assert.False(server.Server.Rows("item", me)[0]["columns"].ContainsKey("mapss"));
             string before = log.Text;
             screen.CheckKeY();
@@ -215,6 +213,9 @@ public class GameGScreensTests
     public void G5_GameDataTestScreenLogsInThenWritesReadsAndSavesCharts()
     {
         GamePlayer.ResetEngine();
+        // The screen reads the first chart listed: this test's is the only one while it runs.
+        var charts = server.Server.Data("charts");
+        foreach (string name in charts.Keys) server.Server.Define("charts", name, null);
         server.Server.Define("charts", "G5_weapons", new { version = 1, fileId = "g5-weapons-file", rows = new[] { new { itemName = "sword", price = 100 } } });
         ScenePlayer.Load("GameDataTest");
         var screen = ScenePlayer.Get<GameDataTest>();
@@ -259,6 +260,10 @@ public class GameGScreensTests
             Assert.True(SpinWait.SpinUntil(() => server.Server.Logs("log_name").Count == logs + 2, 10000));
             Assert.Equal("151111352520", server.Server.Logs("log_name")[logs]["data"]["Exp"].ToString());
 
+            screen.GetChartList();
+            Assert.Contains("chartuuid g5-weapons-file", log.Text);
+            screen.GetChartOne();
+            Assert.Contains("sword", log.Text);
             screen.GetChartAndSave();
             Assert.Contains("sword", PlayerPrefs.GetString("G5_weapons"));
             PlayerPrefs.DeleteKey("G5_weapons");
@@ -267,6 +272,7 @@ public class GameGScreensTests
             Assert.Contains("sword", PlayerPrefs.GetString("G5_weapons"));
         }
         server.Server.Define("charts", "G5_weapons", null);
+        foreach (string name in charts.Keys) server.Server.Define("charts", name, charts[name]);
     }
 
     [Fact]
