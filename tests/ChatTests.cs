@@ -218,6 +218,33 @@ public class ChatTests : IClassFixture<ChatFixture>
     }
 
     [Fact]
+    public void AGuildMemberGetsItsGuildsChannelAndJoinsIt()
+    {
+        Player p = SignUp("gus", false);
+        Assert.Equal("404", p.Chat.GetGuildChannel().GetStatusCode());
+        string guild = Backend.Social.Guild.CreateGuild(ServerFixture.NewId("guild")).GetReturnValuetoJSON()["inDate"].ToString();
+        BackendReturnObject bro = p.Chat.GetGuildChannel();
+        Assert.True(bro.IsSuccess(), bro.ToString());
+        JsonData channel = bro.GetReturnValuetoJSON()["rows"][0];
+        Assert.Equal(guild, channel["uuid"].ToString());
+        SessionInfo me = null;
+        p.Chat.OnJoinGuildChannel = (info, session, id) => me = info.ErrorType == ErrorInfo.LocalErrorType.Success ? session : me;
+        ErrorInfo error = null;
+        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Guild, channel["serverAddress"].ToString(), (ushort)(int)channel["serverPort"],
+            channel["uuid"].ToString(), out error), error.ToString()));
+        try
+        {
+            PollUntil(() => me != null, p);
+            Assert.Equal(p.Nick, me.NickName);
+            Assert.Equal(me.SessionId, p.Chat.GuildChannelLocalSessionID);
+        }
+        finally
+        {
+            Bounded(() => { p.Chat.LeaveChannel(ChannelType.Guild); p.Chat.Poll(); });
+        }
+    }
+
+    [Fact]
     public void TheChatStatusSaysWhetherTheChatServerAnswers()
     {
         SignUp("dan", false);

@@ -173,5 +173,9 @@ public sealed class GamePlayer
         if (refresh != "") PlayerPrefs.SetString("refresh_token", refresh);
         PlayerPrefs.Save();
         Application.systemLanguage = SystemLanguage.English;
+        // The lobby's choice of floor and mode, carried into the stage in statics, starts over too.
+        LevelMove.first_floor = 0;
+        LevelMove.challenge_check = false;
+        GameManager.stage_check = false;
     }
 }

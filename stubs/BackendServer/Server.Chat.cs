@@ -14,15 +14,11 @@ namespace BackendServer
     ///            "filterWords": ["word", ...]}
     /// </code>
     /// A channel list is {"rows": [{"uuid", "serverAddress", "serverPort"}]}, what GameChat.JoinChannel
-    /// takes. A guild has one channel, its uuid the guild's inDate; the caller's guild comes from GuildOf,
-    /// which the guild routes implement (without them a caller is in no guild: 404). The status is
-    /// "online" while the chat server accepts a connection.
+    /// takes. A guild has one channel, its uuid the guild's inDate; a caller in no guild gets 404. The
+    /// status is "online" while the chat server accepts a connection.
     /// </summary>
     public partial class Server
     {
-        /// <summary>Sets guildInDate to the guild the gamer is a member of (left null when none).</summary>
-        partial void GuildOf(string gamerInDate, ref string guildInDate);
-
         private JsonData ChatChannel(string uuid)
         {
             JsonData chat = store.Section("chat");
@@ -43,8 +39,7 @@ namespace BackendServer
         [Route("GET", "/chatChannel/guild/v1", Auth.Gamer)]
         private Reply GuildChannel(Request r)
         {
-            string guild = null;
-            GuildOf(r.GamerInDate, ref guild);
+            string guild = GuildOf(r.GamerInDate);
             if (guild == null)
             {
                 return NotFound("guild");

@@ -7,8 +7,8 @@ namespace EasyMobile
 {
     public static class Sharing
     {
-        // The last share handed to the device's share sheet: image path, message and subject.
-        public static string LastSharedPath, LastSharedMessage, LastSharedSubject;
+        // The last share handed to the device's share sheet: image path and message.
+        public static string LastSharedPath, LastSharedMessage;
 
         // A valid 1x1 transparent PNG: nothing is drawn, so the captured screen is blank.
         private static readonly byte[] BlankPng = Convert.FromBase64String(
@@ -21,7 +21,6 @@ namespace EasyMobile
             File.WriteAllBytes(path, BlankPng);
             LastSharedPath = path;
             LastSharedMessage = message;
-            LastSharedSubject = subject;
             return path;
         }
     }

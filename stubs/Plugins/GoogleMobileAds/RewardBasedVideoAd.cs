@@ -3,16 +3,6 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-    public static class MobileAds
-    {
-        public static string AppId { get; private set; }
-
-        public static void Initialize(string appId)
-        {
-            AppId = appId;
-        }
-    }
-
     public class AdRequest
     {
         private AdRequest() { }
@@ -32,13 +22,8 @@ namespace GoogleMobileAds.Api
         public string RewardType = "Reward";
         public double RewardAmount = 1;
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<EventArgs> OnAdStarted;
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<Reward> OnAdRewarded;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
 
         private string loadedUnit;
 
@@ -46,14 +31,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            if (request == null || string.IsNullOrEmpty(adUnitId))
-            {
-                loadedUnit = null;
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Invalid request" });
-                return;
-            }
-            loadedUnit = adUnitId;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            loadedUnit = request == null || string.IsNullOrEmpty(adUnitId) ? null : adUnitId;
         }
 
         public bool IsLoaded()
@@ -61,14 +39,12 @@ namespace GoogleMobileAds.Api
             return loadedUnit != null;
         }
 
-        // Showing uses up the loaded ad: it opens, plays to the end, rewards and closes.
+        // Showing uses up the loaded ad: it plays to the end, rewards and closes.
         public void Show()
         {
             if (loadedUnit == null)
                 return;
             loadedUnit = null;
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdStarted?.Invoke(this, EventArgs.Empty);
             OnAdRewarded?.Invoke(this, new Reward { Type = RewardType, Amount = RewardAmount });
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }

@@ -5,13 +5,13 @@ using System.Text;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable, NonConsumable }
 
     public enum PurchaseProcessingResult { Complete, Pending }
 
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { NoProductsAvailable }
 
-    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+    public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
     public class ProductDefinition
     {
@@ -25,7 +25,6 @@ namespace UnityEngine.Purchasing
     {
         public ProductDefinition definition { get; private set; }
         public string receipt { get; internal set; }
-        public string transactionID { get; internal set; }
         public bool hasReceipt { get { return !string.IsNullOrEmpty(receipt); } }
 
         internal Product(ProductDefinition definition) { this.definition = definition; }
@@ -62,8 +61,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(string productId);
-        void InitiatePurchase(Product product);
-        void ConfirmPendingPurchase(Product product);
     }
 
     public interface IExtensionProvider
@@ -116,7 +113,6 @@ namespace UnityEngine.Purchasing
         private class Store : IStoreController, IExtensionProvider
         {
             private readonly IStoreListener listener;
-            private readonly List<Product> pending = new List<Product>();
 
             public ProductCollection products { get; private set; }
 
@@ -130,16 +126,8 @@ namespace UnityEngine.Purchasing
             {
                 var product = products.WithID(productId);
                 if (product == null)
-                    listener.OnPurchaseFailed(new Product(new ProductDefinition(productId, ProductType.Consumable)), PurchaseFailureReason.ProductUnavailable);
-                else
-                    InitiatePurchase(product);
-            }
-
-            public void InitiatePurchase(Product product)
-            {
-                if (pending.Count > 0)
                 {
-                    listener.OnPurchaseFailed(product, PurchaseFailureReason.ExistingPurchasePending);
+                    listener.OnPurchaseFailed(new Product(new ProductDefinition(productId, ProductType.Consumable)), PurchaseFailureReason.ProductUnavailable);
                     return;
                 }
                 if (!StandardPurchasingModule.StandIn_Paid)
@@ -147,16 +135,8 @@ namespace UnityEngine.Purchasing
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                     return;
                 }
-                string token = Guid.NewGuid().ToString("N");
-                product.transactionID = token;
-                product.receipt = Receipt(product.definition.id, token);
-                if (listener.ProcessPurchase(new PurchaseEventArgs(product)) == PurchaseProcessingResult.Pending)
-                    pending.Add(product);
-            }
-
-            public void ConfirmPendingPurchase(Product product)
-            {
-                pending.Remove(product);
+                product.receipt = Receipt(product.definition.id, Guid.NewGuid().ToString("N"));
+                listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
 
             // The store's unified receipt for a Google Play order: the Payload string holds the

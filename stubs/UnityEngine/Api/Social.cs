@@ -21,7 +21,7 @@ namespace UnityEngine.SocialPlatforms
         void Authenticate(ILocalUser user, Action<bool> callback);
     }
 
-    // The built-in platform: a sign-in is refused unless a test's own call allowed it.
+    // The built-in platform: no sign-in service stands behind it, so a sign-in is refused.
     public class Local : ISocialPlatform
     {
         public sealed class LocalUser : ILocalUser
@@ -33,13 +33,10 @@ namespace UnityEngine.SocialPlatforms
         }
 
         readonly LocalUser user = new LocalUser();
-        internal bool accept;
-        internal string acceptId, acceptName;
         public ILocalUser localUser => user;
 
         public void Authenticate(ILocalUser u, Action<bool> callback)
         {
-            if (accept) { user.authenticated = true; user.id = acceptId; user.userName = acceptName; }
             callback?.Invoke(user.authenticated);
         }
     }
@@ -55,13 +52,5 @@ namespace UnityEngine
         static ISocialPlatform active;
         public static ISocialPlatform Active { get => active ?? local; set => active = value; }
         public static ILocalUser localUser => Active.localUser;
-
-        // Stand-in setter: whether the built-in platform's next sign-in succeeds, and as whom.
-        // false also signs the local user out.
-        public static void SetSignIn(bool accept, string id = "local-user", string userName = "Player")
-        {
-            local.accept = accept; local.acceptId = id; local.acceptName = userName;
-            if (!accept) { var u = (Local.LocalUser)local.localUser; u.authenticated = false; u.id = "0"; u.userName = ""; }
-        }
     }
 }

@@ -62,6 +62,7 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentValue) return;
+            if (p != null && p.IsChildOf(this)) { Debug.LogError("a transform cannot become the child of its own child: " + name); return; }
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
             SetParentRaw(p);
