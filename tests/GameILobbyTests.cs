@@ -1,8 +1,8 @@
-using System.Threading;
 // Issue I: the lobby's characters and their shop (G13, G14), rewarded ads (G16), ranking (G19), stage select and
 // start (G20), achievements and quests (G22, G23) in the lobby scene "Main1", and the ads mediation consent (G43).
 using System;
 using System.Linq;
+using System.Threading;
 using Assets.SimpleAndroidNotifications;
 using BackEnd;
 using GoogleMobileAds.Api.Mediation.UnityAds;

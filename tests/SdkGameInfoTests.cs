@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BackEnd;
 using LitJson;
 using Xunit;
@@ -73,8 +74,8 @@ public class SdkGameInfoTests
         log.Add("Level", 99);
         log.Add("Exp", 151111352520);
         Assert.True(Backend.GameInfo.InsertLog("Review_Log", log).IsSuccess());
-        JsonData logs = fixture.Server.Logs("Review_Log");
-        Assert.Equal(151111352520L, (long)logs[logs.Count - 1]["data"]["Exp"]);
+        JsonData mine = fixture.Server.Logs("Review_Log").Cast<JsonData>().Last(l => l["owner"].ToString() == fixture.Server.GamerInDate(id));
+        Assert.Equal(151111352520L, (long)mine["data"]["Exp"]);
 
         Assert.True(Backend.GameInfo.Delete("item", inDate).IsSuccess());
         Assert.Equal(0, Rows(Backend.GameInfo.GetPrivateContents("item")).Count);
