@@ -66,13 +66,7 @@ namespace BackendServer
         [Route("GET", "/data/billing/product", Auth.Gamer)]
         private Reply ProductList(Request r)
         {
-            JsonData products = store.Section("products");
-            JsonData rows = Store.Empty(true);
-            foreach (string uuid in products.Keys)
-            {
-                rows.Add(TypedFields(products[uuid], "uuid", S(uuid)));
-            }
-            return Ok(Obj("rows", rows));
+            return Ok(Obj("rows", RowsByUuid("products")));
         }
 
         [Route("GET", "/data/billing/tbc", Auth.Gamer)]

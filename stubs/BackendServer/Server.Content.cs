@@ -47,6 +47,18 @@ namespace BackendServer
             }
         }
 
+        /// <summary>Every definition of a section keyed by uuid, typed, with its uuid.</summary>
+        private JsonData RowsByUuid(string section)
+        {
+            JsonData definitions = store.Section(section);
+            JsonData rows = Store.Empty(true);
+            foreach (string uuid in definitions.Keys)
+            {
+                rows.Add(TypedFields(definitions[uuid], "uuid", S(uuid)));
+            }
+            return rows;
+        }
+
         /// <summary>A copy of a data-file section as stored.</summary>
         public JsonData Data(string section)
         {

@@ -70,13 +70,7 @@ namespace BackendServer
         [Route("GET", "/data/rank", Auth.Gamer)]
         private Reply RankList(Request r)
         {
-            JsonData ranks = store.Section("ranks");
-            JsonData rows = Store.Empty(true);
-            foreach (string uuid in ranks.Keys)
-            {
-                rows.Add(TypedFields(ranks[uuid], "uuid", S(uuid)));
-            }
-            return Ok(Obj("rows", rows));
+            return Ok(Obj("rows", RowsByUuid("ranks")));
         }
 
         /// <summary>{"rows": [entries], "totalCount": n}, paged by limit and offset.</summary>
