@@ -31,6 +31,12 @@ public static partial class Scenes
         server.nickNameText.transform.SetParent(server.nickNameSetPopUp.transform, false);
         // The reward text shows over the black fade with either reward box (day_Reward, day_Reward_Gem).
         server.day_Reward_Text.transform.SetParent(server.blakc_fade.transform, false);
+        // The stage buttons' best-time labels read "BEST TIME" until a recorded time is written on them.
+        var stage = Get<MainServer_Stage>();
+        foreach (var label in new[] { stage.stage1_BestTime, stage.stage2_BestTime, stage.stage3_BestTime, stage.stage4_BestTime,
+            stage.stage5_BestTime, stage.stage6_BestTime, stage.stage7_BestTime, stage.stage8_BestTime, stage.stage9_BestTime,
+            stage.stage10_BestTime })
+            label.text = "BEST TIME";
         Only(LobbyScripts);
 
         // Lobby models: only the King's knight (the one Awake takes as current) stands in the lobby.

@@ -21,7 +21,7 @@ public static partial class Scenes
         typeof(RotatorColider), typeof(RotatorColider2), typeof(RotatorColider3), typeof(RotatorColider4),
         typeof(FailWall), typeof(FailWall1), typeof(FailWall2), typeof(FailWall3), typeof(FailWall4),
         typeof(VeryBottomFailWall), typeof(Hack_Detector), typeof(Camera_Rock_Tracking), typeof(RotateLight),
-        typeof(SkyboxRotator), typeof(WFX_LightFlicker), typeof(CFX_AutoDestructShuriken),
+        typeof(SkyboxRotator), typeof(WFX_LightFlicker), typeof(CFX_AutoDestructShuriken), typeof(IAPManager),
     };
 
     static void SetupStage()
@@ -32,7 +32,7 @@ public static partial class Scenes
         var fp = Get<FollowPlayer>(); var npc = Get<Npc>(); var rockCam = Get<Camera_Rock_Tracking>(); var setting = Get<Setting>();
 
         // Lobby and intro scripts are not in this scene: these fields stay unset.
-        setting.mainServer = null; setting.mainServer_Chr = null; typeEffect.scene2 = null;
+        setting.mainServer = null; setting.mainServer_Chr = null; typeEffect.scene2 = null; Get<IAPManager>().mainServer = null;
 
         // UI and GameManager share one object (UI.Start takes GetComponent<GameManager>()); the camera holds
         // DeathCam, FollowCam (DeathCam.Update disables it) and the Camera, following the tracked rig.
@@ -125,6 +125,8 @@ public static partial class Scenes
             plate.cam = deathCam.gameObject; plate.camera_Rock_Tracking = rockCam; plate.player = player;
         }
         rockCam.rock = pool.sphere[0];
+        foreach (var box in pool.tutorial_box) box.AddComponent<Tutorial_Box>().tutorial_Stage1 = Get<Tutorial_Stage1>();
+        foreach (var bird in new[] { pool.red_Bird, pool.yellow_Bird, pool.blue_Bird }) bird.AddComponent<Bird>().player = player;
         var star = pool.star.AddComponent<Star_Rotate>();
         star.startsound = pool.star.AddComponent<AudioSource>(); star.item = item; star.plus_Up = Get<Plus_Up>();
         item.quest_npc_object = npc.gameObject;

@@ -1,5 +1,6 @@
 // The story scenes "Scene1" (opening cinematic) and "Scene1_2" (intro story): their scripts and the wiring their scene files would hold.
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityEngine.Hosting.ScenePlayer;
@@ -30,6 +31,16 @@ public static partial class Scenes
         foreach (var g in new[] { second.gameObject, first.camera2.gameObject, second.camera3.gameObject, second.camera4.gameObject, second.fadeimage })
             g.SetActive(false);
         LoadingScreenOff();
+        first.StartCoroutine(PickUpClip(first));
+    }
+
+    // The pick-up clip's animation events (the engine stand-in plays no clips): once PickUp fires, the bird hops off
+    // and the camera changes.
+    static IEnumerator PickUpClip(MainControler first)
+    {
+        while (!first.animator.triggersFired.Contains("PickUp")) yield return null;
+        first.BirdHop();
+        first.CameraChage();
     }
 
     static void SetupScene1_2()

@@ -26,9 +26,7 @@ public class GameGStoryTests
         ScenePlayer.RunFor(2.1f);
         Assert.True(first.firstSound.isPlaying);
         Assert.Equal(new[] { "PickUp" }, first.animator.triggersFired);
-        // The pick-up animation's events: the bird hops off, the camera changes and the skeleton walks in.
-        first.BirdHop();
-        first.CameraChage();
+        // The pick-up clip's events: the bird hops off, the camera changes and the skeleton walks in.
         Assert.False(first.camera1.gameObject.activeSelf);
         Assert.True(first.camera2.gameObject.activeSelf);
         ScenePlayer.RunFor(1.1f);

@@ -121,6 +121,26 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
+    public void G12_OnTheStageUnlimitedLifeIsGrantedOnlyWhenPaid()
+    {
+        var p = GamePlayer.New(server);
+        ScenePlayer.Load("Stage");
+        ScenePlayer.RunFor(2f);
+        var iap = ScenePlayer.Get<IAPManager>();
+
+        iap.Buy(IAPManager.Unlimited_Life);
+        Assert.False(p.Stored("item").Keys.Contains("Unlimited_Life"));
+        Assert.Equal("100", N(p, "gem"));
+
+        StandardPurchasingModule.StandIn_Paid = server.Server.Paid = true;
+        iap.Buy(IAPManager.Unlimited_Life);
+        Assert.Equal("1", N(p, "Unlimited_Life"));
+        Assert.Equal("400", N(p, "gem"));
+        Assert.False(ScenePlayer.Get<Item>().current_life.gameObject.activeSelf);
+        Assert.Empty(ScenePlayer.Exceptions);
+    }
+
+    [Fact]
     public void G12_MonthGemPaysFiveHundredThenSixtyADay()
     {
         DateTime t0 = GameH.Freeze();

@@ -110,9 +110,9 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G13_TheRandomDrawNamesTheCharacterItGave()
+    public void G13_TheRandomDrawNamesTheCharacterItGaveAndCostsCoinsOrGems()
     {
-        GamePlayer p = Lobby(q => q.Rows["item"]["coin"] = 6000);
+        GamePlayer p = Lobby(q => { q.Rows["item"]["coin"] = 6000; q.Rows["item"]["gem"] = 200; });
         var select = Get<Main_Server_Chr_Select>(); var main = Get<MainServer>();
 
         select.Shop_Random_normal();
@@ -126,6 +126,14 @@ public class GameILobbyTests
         Assert.Contains(Menu(17 + drawn), select.descriptionText.text);
         Assert.True(select.descriptionText.gameObject.activeSelf);
         Assert.True(MyLogs(p, "Purchase_Coin").Last()["data"]["Random"].ToString() == "True");
+
+        // The same card's gem button: 180 gems, no coins.
+        select.Shop_Random_normal();
+        main.Shop_Chr_Gem();
+        main.YesPurchase();
+        Assert.True(ScenePlayer.RunUntil(() => !main.random_check, 2000));
+        Assert.Equal(20, N(p.Stored("item"), "gem"));
+        Assert.Equal(600, N(p.Stored("item"), "coin"));
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
@@ -213,12 +221,18 @@ public class GameILobbyTests
         Assert.Equal("1 / 2", select.chr_Count_Text.text);
         Assert.Equal("Lv 2", Get<MainServer_Chr>().king_knight_Lv_Text.text);
         Assert.Contains("Dance", select.animator.triggersFired);
+        Assert.Equal(2, N(p.Stored(GamePlayer.PublicInfo), "character_All_Level"));
 
         // One card for level 2: not enough.
         select.Level_Up();
         Assert.Equal(2, Level(p, "King's_knight"));
         Assert.Equal(1, Cards(p, "King's_knight"));
         Assert.Empty(ScenePlayer.Exceptions);
+
+        // The overall board shows the new total.
+        ScenePlayer.Load("Main1");
+        ScenePlayer.RunFor(0.5f);
+        Assert.Equal("2", Get<RankController>().bestTime.text);
     }
 
     // ---------- G16: rewarded ads ----------
@@ -343,6 +357,9 @@ public class GameILobbyTests
 
         rank.Rank_Stage10();
         Assert.Equal("10:00:25", rank.bestTime.text);
+        // No time on stage 3: its label still reads "BEST TIME".
+        rank.Rank_Stage3();
+        Assert.Equal("00:00:00", rank.bestTime.text);
         Assert.Empty(ScenePlayer.Exceptions);
     }
 

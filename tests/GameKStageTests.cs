@@ -1,5 +1,5 @@
 // K: the stage scene (build index 5) from the start's list: death, revive and restart (G33), a challenge clear (G34),
-// hearts on the stage (G10), the floor quests (G23), the tutorial (G37) and the ending (G38).
+// hearts on the stage (G10), the birds (G22), the floor quests (G23), the tutorial (G37) and the ending (G38).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -286,6 +286,50 @@ public class GameKStageTests : IDisposable
         Assert.Equal("x 3", Get<Item>().current_life.text);
     }
 
+    [Fact]
+    public void G10_AHeartSpentOnTheStageStaysSpentWhenTheCountdownRefills()
+    {
+        DateTime now = DateTime.UtcNow;
+        now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+        server.Server.Clock = () => now;
+        DateTime serverNow = DateTime.Parse(Backend.Utils.GetServerTime().GetReturnValuetoJSON()["utcTime"].ToString());
+        GamePlayer p = GamePlayer.New(server, q =>
+        {
+            q.Rows[GamePlayer.Item]["heart"] = 3; q.Rows[GamePlayer.Item]["s_heart"] = 0;
+            q.Rows[GamePlayer.Item]["save_time"] = serverNow.AddSeconds(-588).ToString();
+        });
+        Player player = Enter();
+        Item item = Get<Item>();
+        Die(player);
+        Assert.Equal("2", Stored(p, GamePlayer.Item, "heart", "2"));
+        item.GameSave_Gem();
+
+        // The next heart falls due while the player climbs on.
+        server.Server.Clock = () => now.AddSeconds(15);
+        ScenePlayer.RunFor(10f);
+        Assert.Equal("x 3", item.current_life.text);
+        Assert.Equal("3", Stored(p, GamePlayer.Item, "heart", "3"));
+    }
+
+    // ---------- G22 (stage): the birds ----------
+
+    [Fact]
+    public void G22_EachBirdTouchedOnTheStageCountsOnTheLobbysBirdTier()
+    {
+        GamePlayer p = GamePlayer.New(server, q => q.Rows[GamePlayer.Quests]["Bird_Achievements_State"] = 1);
+        Enter();
+        ObjectPool pool = Get<ObjectPool>();
+        Assert.True(pool.red_Bird.activeInHierarchy && pool.blue_Bird.activeInHierarchy);
+        ScenePlayer.Trigger(pool.red_Bird, "Player");
+        ScenePlayer.Trigger(pool.blue_Bird, "Player");
+        Assert.False(pool.red_Bird.activeSelf);
+        Assert.Equal("2", Stored(p, GamePlayer.Quests, "Bird_Count", "2"));
+
+        ScenePlayer.Load("Main1");
+        ScenePlayer.Frames(30);
+        Assert.Equal("2 / 10", Get<Achivement>().bird_Achivement_1_progress_Text.text);
+    }
+
     // ---------- G23 (stage): the quest NPC ----------
 
     [Fact]
@@ -331,32 +375,36 @@ public class GameKStageTests : IDisposable
     // ---------- G37: the tutorial floors ----------
 
     [Fact]
-    public void G37_TheTutorialStepsOnFloors1To4OpenTheirDialogueArrowsAndPotion()
+    public void G37_TheTutorialBoxesOnFloors1To4OpenTheirDialogueArrowsAndPotion()
     {
         GamePlayer.New(server);
         Enter();
         Tutorial_Stage1 tutorial = Get<Tutorial_Stage1>(); TypeEffect typing = Get<TypeEffect>(); Item item = Get<Item>();
+        GameObject[] boxes = Get<ObjectPool>().tutorial_box;
         Assert.True(tutorial.joyStick_Controller.gameObject.activeSelf);
         var lines = new List<string>();
 
-        tutorial.Tutorial_Nuber_Check();
+        // The player walks into each box the floor lays; a box opens its step once and switches off.
+        ScenePlayer.Trigger(boxes[0], "Player");
+        Assert.False(boxes[0].activeSelf);
         Assert.True(typing.chat.activeSelf);
         ScenePlayer.RunFor(1.2f);
         Assert.True(typing.map.activeSelf);
         lines.AddRange(Talk());
-        tutorial.Tutorial_Nuber_Check();
+        ScenePlayer.Trigger(boxes[1], "Player");
         lines.AddRange(Talk());
         Assert.False(tutorial.joyStick_Controller.gameObject.activeSelf);
-        tutorial.Tutorial_Nuber_Check();
+        ScenePlayer.Trigger(boxes[2], "Player");
         Assert.True(tutorial.signal_Arrow.activeSelf);
         lines.AddRange(Talk());
         for (int floor = 2; floor <= 4; floor++)
         {
             Climb(1);
             Assert.False(tutorial.signal_Arrow.activeSelf);
-            for (int step = floor == 2 ? 2 : floor == 3 ? 3 : 1; step > 0; step--)
+            for (int box = 0; box < (floor == 2 ? 2 : floor == 3 ? 3 : 1); box++)
             {
-                tutorial.Tutorial_Nuber_Check();
+                Assert.True(boxes[box].activeInHierarchy);
+                ScenePlayer.Trigger(boxes[box], "Player");
                 lines.AddRange(Talk());
                 if (tutorial.potion_Tutorial_Check)
                 {
@@ -380,7 +428,7 @@ public class GameKStageTests : IDisposable
     {
         GamePlayer.New(server, q => q.Rows[GamePlayer.PublicInfo]["floor"] = 4);
         Enter();
-        Get<Tutorial_Stage1>().Tutorial_Nuber_Check();
+        ScenePlayer.Trigger(Get<ObjectPool>().tutorial_box[0], "Player");
         Assert.Equal(new[] { Data(25), Data(26) }, Talk());
 
         GamePlayer.New(server, q => q.Rows[GamePlayer.PublicInfo]["floor"] = 5);

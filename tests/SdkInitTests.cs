@@ -2,7 +2,7 @@ using System.Net;
 using BackEnd;
 using Xunit;
 
-// S1: Backend.Initialize against the stand-in server: the settings check, the token restored from PlayerPrefs, the callback.
+// S1: Backend.Initialize against the stand-in server: the settings check, the tokens restored from PlayerPrefs, the callback.
 [Collection("server")]
 public class SdkInitTests
 {
@@ -21,6 +21,9 @@ public class SdkInitTests
         // The first call after Initialize ran on the token saved in PlayerPrefs.
         Assert.True(fixture.UserInfoAfterInitialize.IsSuccess(), fixture.UserInfoAfterInitialize.ToString());
         Assert.Equal(fixture.RestoredGamerInDate, fixture.UserInfoAfterInitialize.GetReturnValuetoJSON()["row"]["inDate"].ToString());
+        // The saved refresh token is restored too: logging in with the saved tokens keeps the session.
+        Assert.True(fixture.LoginAfterInitialize.IsSuccess(), fixture.LoginAfterInitialize.ToString());
+        Assert.Equal(fixture.RestoredGamerInDate, fixture.UserInfoAfterLogin.GetReturnValuetoJSON()["row"]["inDate"].ToString());
 
         // Initializing again only calls back.
         bool calledBack = false;

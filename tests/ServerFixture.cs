@@ -33,10 +33,11 @@ public class ServerFixture : IDisposable
     public readonly string ClientAppId;
     public readonly string DataFile = Path.Combine(Path.GetTempPath(), "game-server-" + Guid.NewGuid().ToString("N") + ".json");
 
-    /// <summary>What the first Initialize saw: the account whose token was restored, its callback, and GetUserInfo right after.</summary>
+    /// <summary>What the first Initialize saw: the account whose tokens were restored, its callback, GetUserInfo right
+    /// after, then the login with those tokens and GetUserInfo after it.</summary>
     public readonly string RestoredGamerInDate;
     public readonly bool InitializeCalledBack;
-    public readonly BackendReturnObject UserInfoAfterInitialize;
+    public readonly BackendReturnObject UserInfoAfterInitialize, LoginAfterInitialize, UserInfoAfterLogin;
 
     static int counter;
 
@@ -51,12 +52,16 @@ public class ServerFixture : IDisposable
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", Server.Url);
 
         RestoredGamerInDate = Server.SignUp(NewId("restored"), "pw");
-        PlayerPrefs.SetString("access_token", Server.NewAccessToken(RestoredGamerInDate));
+        // What an earlier run's SaveToken left: both tokens.
+        PlayerPrefs.SetString("access_token", Server.NewAccessToken(RestoredGamerInDate, out string refreshToken));
+        PlayerPrefs.SetString("refresh_token", refreshToken);
         PlayerPrefs.Save();
         bool calledBack = false;
         Backend.Initialize(() => calledBack = true);
         InitializeCalledBack = calledBack;
         UserInfoAfterInitialize = Backend.IsInitialized ? Backend.BMember.GetUserInfo() : null;
+        LoginAfterInitialize = Backend.IsInitialized ? Backend.BMember.LoginWithTheBackendToken() : null;
+        UserInfoAfterLogin = Backend.IsInitialized ? Backend.BMember.GetUserInfo() : null;
         Current = this;
     }
 

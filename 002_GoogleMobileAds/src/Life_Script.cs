@@ -65,6 +65,8 @@ public class Life_Script : MonoBehaviour
         // Clearing both flags lets a new Ad_Life_Timer loop run after the previous one exited.
         ad_check = false;
         check7 = false;
+        // Hearts spent on the stage since it started are on the server, not in the copy taken then.
+        item.item_Json = Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON();
         Day_Map_Check();
     }
 

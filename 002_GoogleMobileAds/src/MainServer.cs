@@ -1420,7 +1420,8 @@ public class MainServer : MonoBehaviour
         else
         {
             gamble_result = UnityEngine.Random.Range(0, 13);
-            consumption = 5400;
+            decrease_coin_or_gem = "gem";
+            consumption = 180;
         }
 
         switch ((int)gamble_result)

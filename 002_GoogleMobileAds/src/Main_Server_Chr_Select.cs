@@ -802,32 +802,10 @@ public class Main_Server_Chr_Select : MonoBehaviour
             }
 
             //level 행 수정
-            Dictionary<string, int> level = new Dictionary<string, int>
-            {
-                {"Black_knight_Level", mainServer_Chr.black_knight_Level},
-                {"White_knight_Level", mainServer_Chr.white_knight_Level},
-                {"King's_knight_Level", mainServer_Chr.king_knight_Level},
-                {"King's_women_knight_Level", mainServer_Chr.king_women_knigh_Level},
-                {"King's_Sentry_Level", mainServer_Chr.king_Sentry_Level},
-                {"Skeleton_king_Level", mainServer_Chr.skeleton_king_Level},
-                {"Skeleton_knight_Level", mainServer_Chr.skeleton_knight_Level},
-                {"Skeleton_Sentry_Level", mainServer_Chr.skeleton_Sentry_Level},
-                {"Grand_Level", mainServer_Chr.grand_Level},
-                {"Skeleton_Level", mainServer_Chr.skeleton_Level},
-                {"Merry_Level", mainServer_Chr.merry_Level},
-                {"Duver_Level", mainServer_Chr.duver_Level},
-                {"Durabel_Level", mainServer_Chr.durabel_Level},
-                {"King_Level", mainServer_Chr.king_Level},
-                {"Queen_Level", mainServer_Chr.queen_Level},
-                {"Princess_Level", mainServer_Chr.princess_Level}
-            };
-
-            Param param = new Param();
-            param.Add("character_Level", level);
-            // The level row and the card-count row are written separately, to the "character" and
-            // "item" tables. Both must be saved so a refund or a double spend does not appear
+            // The levels (with their published total) and the card counts are written separately, to the
+            // "character" and "item" tables. Both must be saved so a refund or a double spend does not appear
             // after a reload.
-            Backend.GameInfo.Update("character", mainServer_Chr.inDate2, param);
+            Level_Update();
 
             //character 수정
             Dictionary<string, int> character = new Dictionary<string, int>

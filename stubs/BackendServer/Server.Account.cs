@@ -38,8 +38,8 @@ namespace BackendServer
             }
         }
 
-        /// <summary>Opens a session for the account as a login would; returns its access token.</summary>
-        public string NewAccessToken(string gamerInDate)
+        /// <summary>Opens a session for the account as a login would; returns its access token and its refresh token.</summary>
+        public string NewAccessToken(string gamerInDate, out string refreshToken)
         {
             lock (store)
             {
@@ -47,7 +47,9 @@ namespace BackendServer
                 {
                     throw new InvalidOperationException("no account " + gamerInDate);
                 }
-                return Store.Str(IssueTokens(gamerInDate).Body, "accessToken");
+                JsonData tokens = IssueTokens(gamerInDate).Body;
+                refreshToken = Store.Str(tokens, "refreshToken");
+                return Store.Str(tokens, "accessToken");
             }
         }
 

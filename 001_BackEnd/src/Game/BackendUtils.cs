@@ -90,9 +90,10 @@ namespace BackEnd.Game
             // the whole validation.
             if (CheckServerSettings())
             {
-                // The access token is restored from PlayerPrefs only after the server accepts the
+                // The tokens are restored from PlayerPrefs only after the server accepts the
                 // credentials; an absent key yields "".
                 Value.Token.accessToken = PlayerPrefs.GetString("access_token");
+                Value.Token.refreshToken = PlayerPrefs.GetString("refresh_token");
                 Debug.Log("Server setting success");
             }
             else
