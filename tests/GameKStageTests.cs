@@ -320,9 +320,11 @@ public class GameKStageTests : IDisposable
         Enter();
         ObjectPool pool = Get<ObjectPool>();
         Assert.True(pool.red_Bird.activeInHierarchy && pool.blue_Bird.activeInHierarchy);
+        // Each touch saves the count with a callback write; the birds sit apart, so one lands before the next.
         ScenePlayer.Trigger(pool.red_Bird, "Player");
-        ScenePlayer.Trigger(pool.blue_Bird, "Player");
         Assert.False(pool.red_Bird.activeSelf);
+        Assert.Equal("1", Stored(p, GamePlayer.Quests, "Bird_Count", "1"));
+        ScenePlayer.Trigger(pool.blue_Bird, "Player");
         Assert.Equal("2", Stored(p, GamePlayer.Quests, "Bird_Count", "2"));
 
         ScenePlayer.Load("Main1");
