@@ -15,7 +15,7 @@ namespace UnityEngine.Hosting
         const string Help =
 @"call Type.Method [args]       call a public method of a scene script (a button's method)
 set Type.member value         set a field/property (an InputField's or Text's text); Type may be a static class
-trigger Type tag [enter|stay|exit]   send a trigger message from an object with that tag
+trigger Type tag [enter|stay|exit]   send a trigger message from an object with that tag to the first active Type
 axis Name value | button Name [down|up] | key KeyCode [down|up]   input (no down/up: press, a frame, release)
 wait seconds | frames n       run frames
 pause true|false              the app goes to the background / comes back (OnApplicationPause)
@@ -61,10 +61,10 @@ texts | scene | load name|index | help | quit";
                 case "call": Call(Arg(0), args.Skip(1).ToArray(), output); break;
                 case "set": Set(Arg(0), string.Join(" ", args.Skip(1)), output); break;
                 case "trigger":
-                    var target = Script(Arg(0));
+                    var target = ScenePlayer.Get(Arg(0), true) ?? Script(Arg(0));
                     var kind = args.Count > 2 ? args[2] : "enter";
+                    output.WriteLine((target.gameObject.activeInHierarchy ? "triggered " : "not active: ") + target.GetType().Name);
                     ScenePlayer.Trigger(target.gameObject, Arg(1), "OnTrigger" + char.ToUpper(kind[0]) + kind.Substring(1).ToLower());
-                    output.WriteLine("triggered " + target.GetType().Name);
                     break;
                 case "axis": Input.SetAxis(Arg(0), float.Parse(Arg(1), CultureInfo.InvariantCulture)); break;
                 case "button": Press(down => Input.SetButton(Arg(0), down), args.Count > 1 ? args[1] : null); break;

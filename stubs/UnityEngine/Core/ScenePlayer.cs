@@ -324,12 +324,12 @@ namespace UnityEngine.Hosting
             return null;
         }
 
-        /// <summary>The first live component whose class is named so (short or full name).</summary>
-        public static Component Get(string typeName)
+        /// <summary>The first live component whose class is named so (short or full name), on an active object if asked.</summary>
+        public static Component Get(string typeName, bool activeOnly = false)
         {
             foreach (var g in gameObjects)
                 foreach (var c in g.components)
-                    if (!c.destroyed && (c.GetType().Name == typeName || c.GetType().FullName == typeName)) return c;
+                    if (!c.destroyed && (c.GetType().Name == typeName || c.GetType().FullName == typeName) && (!activeOnly || g.activeInHierarchy)) return c;
             return null;
         }
 
@@ -364,7 +364,7 @@ namespace UnityEngine.Hosting
         }
 
         /// <summary>Sends a trigger message from an object with that tag (the scene's, else a fresh one with a collider) to
-        /// every script on the target; returns the other object.</summary>
+        /// every script on the target, as long as the target is active; returns the other object.</summary>
         public static GameObject Trigger(GameObject target, string otherTag, string message = "OnTriggerEnter")
         {
             var other = gameObjects.Find(g => !g.destroyed && g != target && g.activeInHierarchy && g.CompareTag(otherTag));
@@ -379,6 +379,7 @@ namespace UnityEngine.Hosting
 
         public static void Trigger(GameObject target, GameObject other, string message = "OnTriggerEnter")
         {
+            if (!target.activeInHierarchy) return;
             var collider = other.GetComponent<Collider>() ?? other.AddComponent<Collider>();
             foreach (var c in target.components.ToArray())
                 if (c is MonoBehaviour mb && !mb.destroyed) Send(mb, message, collider);
