@@ -23,7 +23,7 @@ namespace ChatServer
         public Certificates()
         {
             var caKey = new RSACryptoServiceProvider(1024);
-            var serverKey = new RSACryptoServiceProvider(1024);
+            var serverKey = NewServerKey();
             CaCertificate = Issue(CaName, caKey, caKey,
                 Extension("2.5.29.19", true, Seq(new byte[] { 1, 1, 0xFF })),              // basicConstraints: CA
                 Extension("2.5.29.15", true, new byte[] { 3, 2, 1, 0x06 }));                // keyUsage: keyCertSign, cRLSign
@@ -33,6 +33,23 @@ namespace ChatServer
                 Extension("2.5.29.37", false, Seq(Oid("1.3.6.1.5.5.7.3.1"))),               // extKeyUsage: serverAuth
                 Extension("2.5.29.17", false, Seq(Tlv(0x82, Encoding.ASCII.GetBytes(HostName))))); // subjectAltName: dNSName
             ServerCertificate = new X509Certificate2(server).CopyWithPrivateKey(serverKey);
+        }
+
+        /// <summary>
+        /// The server certificate's key. Mono's TLS stack (btls) may fail to load a private key whose numbers start with
+        /// a zero byte (about one key in fifty; the handshake then fails), so such a key is drawn again.
+        /// </summary>
+        static RSACryptoServiceProvider NewServerKey()
+        {
+            while (true)
+            {
+                var key = new RSACryptoServiceProvider(1024);
+                RSAParameters p = key.ExportParameters(true);
+                if (new[] { p.D, p.P, p.Q, p.DP, p.DQ, p.InverseQ }.All(b => b[0] != 0))
+                {
+                    return key;
+                }
+            }
         }
 
         /// <summary>
