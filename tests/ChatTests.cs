@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -201,6 +203,23 @@ public class ChatTests : IClassFixture<ChatFixture>
         {
             Leave(a);
         }
+    }
+
+    [Fact]
+    public void AServerThatDropsTheHandshakeEndsTheJoinWithAnError()
+    {
+        var p = SignUp("drop", true);
+        ErrorInfo ended = null;
+        p.Chat.OnJoinChannel = (info, session, channel) => ended = info;
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        listener.BeginAcceptTcpClient(ar => listener.EndAcceptTcpClient(ar).Close(), null);
+        ErrorInfo error = null;
+        Bounded(() => Assert.True(p.Chat.JoinChannel(ChannelType.Public, "127.0.0.1", (ushort)((IPEndPoint)listener.LocalEndpoint).Port,
+            Guid.NewGuid().ToString(), out error)));
+        PollUntil(() => ended != null, p);
+        listener.Stop();
+        Assert.Equal(ErrorInfo.LocalErrorType.ConnectFailed, ended.ErrorType);
     }
 
     [Fact]

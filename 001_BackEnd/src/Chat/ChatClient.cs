@@ -759,6 +759,10 @@ namespace BackEnd.Chat
 				{
 					ProcessDisconnecting(ErrorInfo.From(SocketError.Success, ErrorInfo.LocalErrorType.SslHandshakeFailed, e.Message), false);
 				}
+				catch(Exception e)
+				{
+					ProcessDisconnecting(ErrorInfo.From(SocketError.SocketError, ErrorInfo.LocalErrorType.ConnectFailed, e.Message), false);
+				}
 			}
 		}
 
