@@ -19,7 +19,7 @@ namespace BackEnd.Chat
 				ServerPort						= ServerPort,
 
 				ChannelType						= ChannelType,
-				ChannelUUID						= string.Copy(ChannelUUID),
+				ChannelUUID						= ChannelUUID == null ? null : string.Copy(ChannelUUID),
 
 				AuthInfo						= AuthInfo.Clone() as AuthClientInfo,
 			};

@@ -284,7 +284,7 @@ namespace BackEnd.Chat
         /// </summary>
         public void Write(string rhs)
         {
-            if (rhs == string.Empty)
+            if (string.IsNullOrEmpty(rhs))
             {
                 Write((UInt16)0);
                 return;
