@@ -294,7 +294,7 @@ public class ChatTests : IClassFixture<ChatFixture>
             NewFilter("drat");
             Assert.True(Backend.Chat.SetFilterUse(true));
             Assert.True(Backend.Chat.SetFilterUse(true));
-            NewFilter("drat", "blast");
+            NewFilter("drat", "blast", "bla");
             Assert.True(Backend.Chat.SetFilterUse(true));
         }
         finally
@@ -303,5 +303,7 @@ public class ChatTests : IClassFixture<ChatFixture>
         }
         Assert.Equal(2, log.ToString().Split('\n').Count(line => line.StartsWith("GET /data/chat/v1/filterList ")));
         Assert.Equal("*****", GlobalChatFilter.Filtering("blast"));
+        // A word that leaves the longer banned word partway still has the shorter one masked.
+        Assert.Equal("***se", GlobalChatFilter.Filtering("blase"));
     }
 }

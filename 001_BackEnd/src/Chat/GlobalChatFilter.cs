@@ -176,6 +176,12 @@ namespace BackEnd.Chat
             {
 				TrieNode currentNode = Prefix(filter[i]);
 
+				// 경로가 단어 끝이 아닌 Node 에서 멈춘 경우, 가장 가까운 단어 끝 Node 로 되돌아감
+				while (!currentNode.IsRoot() && !currentNode.IsLeaf)
+				{
+					currentNode = currentNode.Parent;
+				}
+
 				// Root 가 Leaf 인경우 없는 문장임.
 				if ((!currentNode.IsRoot()) && currentNode.IsLeaf)
                 {
