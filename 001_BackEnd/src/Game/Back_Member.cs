@@ -892,9 +892,13 @@ namespace BackEnd.Game
                     param.Add("device", deviceModel);
 
                     // The exchange result, not the original login result, is what gets stored and
-                    // returned from this path. Its tokens are written without checking whether the
-                    // exchange succeeded.
+                    // returned from this path. Its tokens are written only when the exchange
+                    // succeeded.
                     BackendReturnObject result_token = Token.GenerateToken(param);
+                    if (!result_token.IsSuccess())
+                    {
+                        return result_token;
+                    }
 
                     // 1. 성공할 경우 토큰 값 저장.
                     PlayerPrefs.SetString("access_token", result_token.GetAccessToken());
@@ -925,6 +929,10 @@ namespace BackEnd.Game
                     param.Add("device", deviceModel);
 
                     BackendReturnObject result_token = Token.GenerateToken(param);
+                    if (!result_token.IsSuccess())
+                    {
+                        return result_token;
+                    }
 
                     // 1. 성공할 경우 토큰 값 저장.
                     PlayerPrefs.SetString("access_token", result_token.GetAccessToken());
