@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using BackEnd;
 using LitJson;
 using Xunit;
@@ -42,7 +44,12 @@ public class SdkGameInfoTests
         param.Add("rate", 2.5);
         param.Add("speed", 0.1f);
         param.Add("Exp", 151111352520);
+        param.Add("path", @"C:\saves\new");
+        // On a device whose language writes 2,5 the signature still matches the body's 2.5.
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
         BackendReturnObject insert = Backend.GameInfo.Insert("item", param);
+        Thread.CurrentThread.CurrentCulture = culture;
         Assert.True(insert.IsSuccess(), insert.ToString());
         string inDate = insert.GetInDate();
 
@@ -60,6 +67,7 @@ public class SdkGameInfoTests
         Assert.Equal("2.5", row["rate"]["N"].ToString());
         Assert.Equal("0.1", row["speed"]["N"].ToString());
         Assert.Equal("151111352520", row["Exp"]["N"].ToString());
+        Assert.Equal(@"C:\saves\new", row["path"]["S"].ToString());
 
         Param update = new Param();
         update.Add("item", new Dictionary<string, int> { { "Shield", 5 }, { "Potion", 2 } });

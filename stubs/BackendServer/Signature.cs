@@ -1,5 +1,6 @@
 // Stands in for the game server's request-signature check: recomputes the HMAC the SDK's OAUTH.cs puts in the "signature" header.
 using System.Collections;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -11,13 +12,13 @@ namespace BackendServer
     {
         /// <summary>
         /// Lower-case hex HMAC-SHA256 (ASCII key) of
-        /// pct(osVersion)&amp;pct(METHOD)&amp;pct(url)&amp;pct(Unescape(k=v&amp;k=v...))&amp;pct(device), the
+        /// pct(osVersion)&amp;pct(METHOD)&amp;pct(url)&amp;pct(k=v&amp;k=v...)&amp;pct(device), the
         /// parameters being the body's keys in SortedList order with values written as the SDK
-        /// writes them: strings raw, bools lower-case, arrays and maps as JSON, others ToString().
+        /// writes them: strings raw, bools lower-case, arrays and maps as unescaped JSON, numbers invariant.
         /// </summary>
         public static string Compute(string key, string method, string url, JsonData body, string osVersion, string device)
         {
-            string parameters = Regex.Unescape(ParameterString(body));
+            string parameters = ParameterString(body);
             string baseString = Encode(osVersion) + "&" + Encode(method) + "&" + Encode(url) + "&"
                 + Encode(parameters) + "&" + Encode(device);
             using (HMACSHA256 hmac = new HMACSHA256(Encoding.ASCII.GetBytes(key)))
@@ -62,7 +63,7 @@ namespace BackendServer
             }
             if (value.IsArray || value.IsObject)
             {
-                return Store.Json(value);
+                return Regex.Unescape(Store.Json(value));
             }
             if (value.IsString)
             {
@@ -80,7 +81,7 @@ namespace BackendServer
             {
                 return ((long)value).ToString();
             }
-            return ((double)value).ToString();
+            return ((double)value).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>UTF-8 bytes, all but A-Z a-z 0-9 - _ . ~ as %XX in upper-case hex.</summary>

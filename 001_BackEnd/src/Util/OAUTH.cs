@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -23,7 +24,6 @@ namespace BackEnd.Util
 			// Parameters come in key order because SortedList sorts its keys, so client and server
 			// build the same string.
 			parameterString = GetStringFromSortedList(parameterString, "", parameterList, os_version, device);
-			parameterString = Regex.Unescape(parameterString);
 
 			baseString += UrlEncode(os_version) + "&" + encodingMethod + "&" + encodingurl + "&";
 			baseString += UrlEncode(parameterString) + "&" + UrlEncode(device);
@@ -92,7 +92,7 @@ namespace BackEnd.Util
                 // JSON rather than C#'s "True".
                 if (parameters[key] is Array || parameters[key] is SortedList)
                 {
-                    tempResult += key + "=" + LitJson.JsonMapper.ToJson(parameters[key]);
+                    tempResult += key + "=" + Regex.Unescape(LitJson.JsonMapper.ToJson(parameters[key]));
                 }
                 else if (parameters[key] is string)
                 {
@@ -104,7 +104,7 @@ namespace BackEnd.Util
 				}
                 else
                 {
-                    tempResult += key + "=" + parameters[key];
+                    tempResult += key + "=" + Convert.ToString(parameters[key], CultureInfo.InvariantCulture);
                 }
             }
 
