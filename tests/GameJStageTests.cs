@@ -387,6 +387,8 @@ public class GameJStageTests
         Eventually(() => N(p.Stored(GamePlayer.PublicInfo), "floor") == 2);
         Eventually(() => N(p.Stored(GamePlayer.Item), "coin") == 1000 + coins);
         ScenePlayer.RunFor(1);
+        // The camera swings round after the turned rig, most of the quarter turn in a second.
+        Assert.InRange(Mathf.DeltaAngle(270f, Get<DeathCam>().transform.eulerAngles.y), 0f, 45f);
         Assert.True(Get<DeathCam>().cam.orthographicSize > 6.4f);
         Assert.True(tracking.transform.position.y > 5);
 

@@ -6,14 +6,14 @@ public class FollowCam : MonoBehaviour
     public float height;
     public float dist = 17.51652f;
     /// <summary>
-    /// Negative factor makes LerpAngle step away from the target angle each frame.
+    /// The magnitude of the factor sets how fast LerpAngle follows the target angle each frame.
     /// </summary>
     public float smoothRoate = -1.0f;
 
     void Update()
     {
-        float yAgnle = Mathf.LerpAngle(transform.eulerAngles.y, target.eulerAngles.y, smoothRoate * Time.deltaTime);
-        float Xagnle = Mathf.LerpAngle(transform.eulerAngles.x, target.eulerAngles.x, smoothRoate * Time.deltaTime);
+        float yAgnle = Mathf.LerpAngle(transform.eulerAngles.y, target.eulerAngles.y, Mathf.Abs(smoothRoate) * Time.deltaTime);
+        float Xagnle = Mathf.LerpAngle(transform.eulerAngles.x, target.eulerAngles.x, Mathf.Abs(smoothRoate) * Time.deltaTime);
 
         Quaternion Rotation = Quaternion.Euler(Xagnle, yAgnle, 0);
         // Camera sits dist units behind the target along the rotated forward axis, raised by
