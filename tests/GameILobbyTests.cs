@@ -405,6 +405,22 @@ public class GameILobbyTests
         Assert.True(LevelMove.challenge_check);
     }
 
+    [Fact]
+    public void G20_AChallengeRefusedForWantOfHeartsLeavesTheStoryStartAsItWas()
+    {
+        Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 61; q.Rows[GamePlayer.Quests]["Quest_State"] = 1; q.Rows["item"]["heart"] = 0; });
+        var move = Get<LevelMove>();
+        move.MoveLevel();
+        ScenePlayer.RunFor(1f);
+        move.SetStage2();
+        Assert.Equal("<b><color=#C81E00>생명력</color>이 부족합니다</b>.", Popup.text);
+        // The panel is closed again: the story start past floor 60 is refused for its own reason.
+        move.MoveLevel();
+        ScenePlayer.RunFor(1f);
+        move.StartTop();
+        Assert.Equal(Menu(214), Popup.text);
+    }
+
     [Theory]
     [InlineData(61, 1, 5, 214)]
     [InlineData(35, 0, 5, 5)]

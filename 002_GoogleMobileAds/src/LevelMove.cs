@@ -461,6 +461,8 @@ public class LevelMove : MonoBehaviour
                 falseImage3.SetActive(true);
                 falseImage4.SetActive(true);
                 return_button.SetActive(false);
+                challenge_check = false;
+                first_floor = int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString());
                 falseImage5.SetActive(true);
                 falseImage7.SetActive(true);
                 falseImage8.SetActive(true);
@@ -582,13 +584,14 @@ public class LevelMove : MonoBehaviour
         }
     }
     /// <summary>
-    /// Stages 11 and 12 neither set challenge_check nor first_floor, so StartTop keeps the previous
-    /// values.
+    /// Stages 11 and 12 follow the same rule, starting at floors 101 and 111.
     /// </summary>
     public void SetStage11()
     {
         if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 110)
         {
+            challenge_check = true;
+            first_floor = 101;
             StartTop();
         }
 
@@ -597,6 +600,8 @@ public class LevelMove : MonoBehaviour
     {
         if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 120)
         {
+            challenge_check = true;
+            first_floor = 111;
             StartTop();
         }
         else if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) == 120)
