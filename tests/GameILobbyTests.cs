@@ -368,7 +368,11 @@ public class GameILobbyTests
     [Fact]
     public void G20_TheFloorLightsTheChallengeStagesAndTheirBestTimes()
     {
+        // On a device whose language writes 125,37 the server's 125.37 is still read as such.
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 35; q.Rows[GamePlayer.PublicInfo]["stage_11_20"] = 125.37; });
+        Thread.CurrentThread.CurrentCulture = culture;
         var stage = Get<MainServer_Stage>();
         Assert.Same(stage.sprites_Lock, stage.stage1_Icon.sprite);
         Assert.Same(stage.sprites_Star, stage.stage2_Icon.sprite);

@@ -3,6 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -779,7 +780,7 @@ public class Item : MonoBehaviour
                     publicTable_Json = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", inDate3).GetReturnValuetoJSON();
                 }
             }
-            ObscuredFloat myStoryTime = float.Parse(publicTable_Json["rows"][0][String_Stage_Set]["N"].ToString());
+            ObscuredFloat myStoryTime = float.Parse(publicTable_Json["rows"][0][String_Stage_Set]["N"].ToString(), CultureInfo.InvariantCulture);
 
             if (!timeCheck)
             {
@@ -1329,7 +1330,7 @@ public class Item : MonoBehaviour
             {
                 if (publicTable_Json["rows"][i].Keys.Contains(String_Stage_SET))
                 {
-                    public_story_Time = float.Parse(publicTable_Json["rows"][0][String_Stage_SET]["N"].ToString());
+                    public_story_Time = float.Parse(publicTable_Json["rows"][0][String_Stage_SET]["N"].ToString(), CultureInfo.InvariantCulture);
                 }
                 else
                 {

@@ -1,5 +1,6 @@
 using Ricimi;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -392,7 +393,7 @@ public class MainServer_Stage : MonoBehaviour
 
                 // The stored value is the clear time in seconds with a fraction, for example
                 // 125.37.
-                ObscuredFloat stageClear = (ObscuredFloat)float.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0][stage]["N"].ToString());
+                ObscuredFloat stageClear = (ObscuredFloat)float.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0][stage]["N"].ToString(), CultureInfo.InvariantCulture);
                 // Casting to int truncates before dividing, so 125.37 gives 2 minutes.
                 ObscuredFloat stageMin = (ObscuredFloat)((int)stageClear / 60);
 

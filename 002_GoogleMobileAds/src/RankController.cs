@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using BackEnd;
@@ -214,7 +215,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][0]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][0]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             // (int)f / 60 is integer division, so the value is whole minutes. For example, f =
             // 125.5 gives bestM = 2.
             ObscuredFloat bestM = (int)f / 60;
@@ -332,7 +333,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][1]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][1]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -437,7 +438,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][2]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][2]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -543,7 +544,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][3]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][3]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -577,7 +578,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][4]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][4]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -609,7 +610,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][5]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][5]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -641,7 +642,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][6]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][6]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -673,7 +674,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][7]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][7]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -705,7 +706,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][8]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][8]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
@@ -737,7 +738,7 @@ public class RankController : MonoBehaviour
         if (current_Text != Hp_Text)
         {
             Text rankscore = null;
-            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][9]["score"]["N"].ToString());
+            ObscuredFloat f = float.Parse(dd.GetReturnValuetoJSON()["rows"][9]["score"]["N"].ToString(), CultureInfo.InvariantCulture);
             ObscuredFloat bestM = (int)f / 60;
             mainServer_Chr.sb.Append(string.Format("{0:00}", bestM));
             mainServer_Chr.sb.Append(":");
