@@ -47,10 +47,10 @@ public partial class ObjectPool : MonoBehaviour
         
         // Rotation is set before position here and after position for the other birds; the two are
         // independent, so the order does not change the result.
-        red_Bird.transform.rotation = Quaternion.Euler(3.05f, 0.58f, -10.59f);
-        // The local y of 134.505 is far above every other piece on this level, whose y values stay
-        // between about -1.8 and 8.4.
-        red_Bird.transform.localPosition = new Vector3(4.809f, 134.505f, 3.158f);
+        red_Bird.transform.rotation = Quaternion.Euler(4.809f, 134.505f, 3.158f);
+        // The local y of 0.58 lies within the range of the other pieces on this level, whose y
+        // values stay between about -1.8 and 8.4.
+        red_Bird.transform.localPosition = new Vector3(3.05f, 0.58f, -10.59f);
 
         yellow_Bird.transform.localPosition = new Vector3(4.26f, 7.62f, -10.27f);
         yellow_Bird.transform.rotation = Quaternion.Euler(10.953f, 233.124f, 0);
