@@ -38,6 +38,13 @@ public class Plus_Up : MonoBehaviour {
         disu_tet.color = new Color(1, 1, 1, 0);
         background.gameObject.transform.localScale = new Vector3(0, .4698822f, .4698822f);
 
+        StopAllCoroutines();
+        star_Image.gameObject.SetActive(false);
+        x_text.gameObject.SetActive(false);
+        amount_text.gameObject.SetActive(false);
+        puls_text.gameObject.SetActive(false);
+        disu_tet.gameObject.SetActive(false);
+
         StartCoroutine(Plus_co());
     }
 
