@@ -926,7 +926,7 @@ public class RankController : MonoBehaviour
         dd = Backend.Rank.GetRankByUuid(currrent_rank_uuid);
         // totalCount decides how many of the ten slots are filled from dd and how many get
         // placeholders. When it is 10 or more, all ten slots are loaded.
-        ObscuredInt totalCount = int.Parse(dd.GetReturnValuetoJSON()["totalCount"].ToString());
+        ObscuredInt totalCount = dd.IsSuccess() ? int.Parse(dd.GetReturnValuetoJSON()["totalCount"].ToString()) : 0;
         // This has to run after dd is assigned, because the row loaders read dd directly and not
         // from a parameter.
         Rank_Initialization(totalCount);
