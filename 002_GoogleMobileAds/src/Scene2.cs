@@ -325,7 +325,10 @@ public class Scene2 : MonoBehaviour
         animator2.SetTrigger("Laying");
 
         BackEnd.BackendReturnObject bro = Backend.BMember.GetUserInfo();
-        nickname.text = bro.GetReturnValuetoJSON()["row"]["nickname"].ToString();
+        if (bro.IsSuccess())
+        {
+            nickname.text = bro.GetReturnValuetoJSON()["row"]["nickname"].ToString();
+        }
 
         CheckHangul();
 
