@@ -258,14 +258,12 @@ public class Server : MonoBehaviour {
         var bro = Backend.GameInfo.GetPrivateContents("item");
 
         // Only the first row is read. An empty "rows" array throws here.
-        var map = bro.GetReturnValuetoJSON()["rows"][0]["map"]["N"];
-
-        var inDate = map.ToString();
+        var inDate = bro.GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString();
 
         Debug.Log(
             Backend.GameInfo.Delete(
-                inDate,
-                "2018-11-12T11:22:19.386Z"
+                "item",
+                inDate
             )
         );
     }
