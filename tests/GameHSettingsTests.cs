@@ -115,7 +115,10 @@ public class GameHSettingsTests
         var setting = Get<Setting>();
         Assert.True(sound.backGoundMusic.isPlaying);
 
+        // A new player, with no volume kept, hears the lobby at full volume and the panel's slider shows it.
         setting.gameObject.SetActive(true);
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Equal(1f, setting.materVolumeSlider.value);
         Press(setting.button_Music_On, setting.button_Music_Off); setting.MusicOff(); sound.MusicSound();
         Assert.False(sound.backGoundMusic.isPlaying);
         Press(setting.button_Sfx_On, setting.button_Sfx_Off); setting.SfxOff();

@@ -237,7 +237,7 @@ public class LevelMove : MonoBehaviour
         StartCoroutine(StardFadeCo());
 
         //볼륨조절
-         float volume = PlayerPrefs.GetFloat("Volume");
+         float volume = PlayerPrefs.GetFloat("Volume", 1f);
         AudioListener.volume = volume;
 
         // This only overwrites the local variable; the listener volume set above stays as it is.

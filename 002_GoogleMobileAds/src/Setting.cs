@@ -393,8 +393,8 @@ public class Setting : MonoBehaviour
 
     public float VolumeSetting()
     {
-        // An unset "Volume" reads 0, and OnEnable puts that on the slider.
-        float volumeSetting = PlayerPrefs.GetFloat("Volume");
+        // An unset "Volume" reads 1 (full volume), and OnEnable puts that on the slider.
+        float volumeSetting = PlayerPrefs.GetFloat("Volume", 1f);
 	  
         return volumeSetting;
 		
