@@ -12,7 +12,7 @@ trap 'if [ -n "$server" ]; then kill $server 2>/dev/null || true; fi; rm -rf "$r
 trap 'exit 130' INT TERM
 cp Play/sample-data.json "$run/data.json"
 port=${PLAY_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])' 2>/dev/null || echo 7070)}
-mono stubs/BackendServer/bin/Debug/BackendServer.exe "$port" "$run/data.json" 002_GoogleMobileAds/src/Resources/BackendSettings.json >"$run/server.log" 2>&1 &
+mono stubs/BackendServer/bin/Debug/BackendServer.exe "$port" "$run/data.json" Assembly-CSharp/src/Resources/BackendSettings.json >"$run/server.log" 2>&1 &
 server=$!
 i=0
 until grep -q "game server stand-in on" "$run/server.log"; do
