@@ -13,7 +13,7 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// S16: GameChat joins a public channel of the chat stand-in, talks and leaves; each test uses its own accounts and channel.
+// GameChat joins a public channel of the chat stand-in, talks and leaves; each test uses its own accounts and channel.
 [Collection("server")]
 public class ChatTests : IClassFixture<ChatFixture>
 {

@@ -1,4 +1,4 @@
-// G1: the start's scene 0 fades the logo in with its sound, then "Intro(Game)" loads.
+// The start's scene 0 fades the logo in with its sound, then "Intro(Game)" loads.
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;

@@ -1,4 +1,4 @@
-// D: GameManager's tables and language (G2), and every scene of the start's list (but the stage) loads and plays.
+// GameManager's tables and language, and every scene of the start's list (but the stage) loads and plays.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -24,9 +24,9 @@ public class SceneTests
         return GameManager.gameManager;
     }
 
-    // GameGScreensTests walks every device language; here the tables and the two ways the language is chosen.
+    // GameScreensTests walks every device language; here the tables and the two ways the language is chosen.
     [Fact]
-    public void G2_AwakeLoadsBothTablesAndChoosesTheLanguage()
+    public void AwakeLoadsBothTablesAndChoosesTheLanguage()
     {
         GameManager gm = Intro(SystemLanguage.ChineseSimplified);
         Assert.Equal("zh_TW", (string)gm.nation);

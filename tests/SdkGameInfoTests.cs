@@ -6,7 +6,7 @@ using BackEnd;
 using LitJson;
 using Xunit;
 
-// S3: game-info tables through Backend.GameInfo: typed rows back, private and public reads, paging, update, delete, logs.
+// Game-info tables through Backend.GameInfo: typed rows back, private and public reads, paging, update, delete, logs.
 [Collection("server")]
 public class SdkGameInfoTests
 {

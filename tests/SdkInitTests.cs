@@ -2,7 +2,7 @@ using System.Net;
 using BackEnd;
 using Xunit;
 
-// S1: Backend.Initialize against the stand-in server: the settings check, the tokens restored from PlayerPrefs, the callback.
+// Backend.Initialize against the stand-in server: the settings check, the tokens restored from PlayerPrefs, the callback.
 [Collection("server")]
 public class SdkInitTests
 {

@@ -3,7 +3,7 @@ using BackEnd;
 using LitJson;
 using Xunit;
 
-// S2: accounts through Backend.BMember: sign-up, login, tokens, logout, nickname, user info, federation, check user, sign-out.
+// Accounts through Backend.BMember: sign-up, login, tokens, logout, nickname, user info, federation, check user, sign-out.
 [Collection("server")]
 public class SdkMemberTests
 {

@@ -4,7 +4,7 @@ using BackEnd;
 using LitJson;
 using Xunit;
 
-// S15: TBC balance, products, charge and use, store receipts (unpaid unless the test sets Paid), and rooms.
+// TBC balance, products, charge and use, store receipts (unpaid unless the test sets Paid), and rooms.
 [Collection("server")]
 public class SdkServicesBillingTests : ServiceTests
 {

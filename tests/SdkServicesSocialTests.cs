@@ -4,7 +4,7 @@ using BackEnd.Social;
 using LitJson;
 using Xunit;
 
-// S10-S13: gamer inDates by nickname, guilds, friends and the mailbox through Backend.Social.
+// Gamer inDates by nickname, guilds, friends and the mailbox through Backend.Social.
 [Collection("server")]
 public class SdkServicesSocialTests : ServiceTests
 {

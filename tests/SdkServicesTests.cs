@@ -72,7 +72,7 @@ public abstract class ServiceTests : IDisposable
     }
 }
 
-// S5-S10 and S14: rank, coupons, notices and events, charts, probability, push through the SDK's calls.
+// Rank, coupons, notices and events, charts, probability, push through the SDK's calls.
 [Collection("server")]
 public class SdkServicesTests : ServiceTests
 {

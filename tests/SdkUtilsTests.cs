@@ -4,7 +4,7 @@ using BackEnd;
 using LitJson;
 using Xunit;
 
-// S4: Backend.Utils: server time, server status, latest version, Google hash; and 408 when no server answers.
+// Backend.Utils: server time, server status, latest version, Google hash; and 408 when no server answers.
 [Collection("server")]
 public class SdkUtilsTests
 {

@@ -21,7 +21,7 @@ public class ServerCollection : ICollectionFixture<ServerFixture>
 /// <summary>
 /// Starts the stand-in game server once on a free port with the game's own settings asset, sets
 /// GAME_SERVER_URL before any SDK address is read, and makes the SDK's first Initialize with a
-/// saved token of an existing account in PlayerPrefs (what S1 checks). Tables the game reads
+/// saved token of an existing account in PlayerPrefs (what the SDK's initialize checks). Tables the game reads
 /// with the public calls are declared public. Each test then signs up its own account.
 /// </summary>
 public class ServerFixture : IDisposable

@@ -1,4 +1,4 @@
-// D/J: the stage scene (build index 5) loads from the start's list for a logged-in player and runs its first frames.
+// The stage scene (build index 5) loads from the start's list for a logged-in player and runs its first frames.
 using UnityEngine.Hosting;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// G7-G8: the opening cinematic (Scene1) and the intro story (Scene1_2) with its typed dialogue.
+// The opening cinematic (Scene1) and the intro story (Scene1_2) with its typed dialogue.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -7,17 +7,17 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("server")]
-public class GameGStoryTests
+public class GameStoryTests
 {
     readonly ServerFixture server;
 
-    public GameGStoryTests(ServerFixture server)
+    public GameStoryTests(ServerFixture server)
     {
         this.server = server;
     }
 
     [Fact]
-    public void G7_OpeningPlaysThenTheIntroStoryLoads()
+    public void OpeningPlaysThenTheIntroStoryLoads()
     {
         GamePlayer.New(server);
         ScenePlayer.Load("Scene1");
@@ -56,7 +56,7 @@ public class GameGStoryTests
     }
 
     [Fact]
-    public void G8_IntroStoryTypesBeats1To17ThenTheLobbyLoads()
+    public void IntroStoryTypesBeats1To17ThenTheLobbyLoads()
     {
         var p = GamePlayer.New(server);
         ScenePlayer.Load("Scene1_2");
@@ -101,7 +101,7 @@ public class GameGStoryTests
     }
 
     [Fact]
-    public void G8_KoreanPlayerKeepsTheScenesNoticeAndAHangulNicknameIsBold()
+    public void KoreanPlayerKeepsTheScenesNoticeAndAHangulNicknameIsBold()
     {
         GamePlayer.New(server, q => q.Nickname = "기사" + q.Nickname.Substring(1, 8));
         Application.systemLanguage = SystemLanguage.Korean;
@@ -116,7 +116,7 @@ public class GameGStoryTests
     }
 
     [Fact]
-    public void G8_ADoubleTapSkipsTheLineAndTheNextOneStillTypesWhole()
+    public void ADoubleTapSkipsTheLineAndTheNextOneStillTypesWhole()
     {
         GamePlayer.New(server);
         ScenePlayer.Load("Scene1_2");

@@ -1,5 +1,5 @@
-// Issue I: the lobby's characters and their shop (G13, G14), rewarded ads (G16), ranking (G19), stage select and
-// start (G20), achievements and quests (G22, G23) in the lobby scene "Main1", and the ads mediation consent (G43).
+// The lobby's characters and their shop, rewarded ads, ranking, stage select and
+// start, achievements and quests in the lobby scene "Main1", and the ads mediation consent.
 using System;
 using System.Linq;
 using System.Threading;
@@ -14,10 +14,10 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("server")]
-public class GameILobbyTests
+public class GameLobbyTests
 {
     readonly ServerFixture server;
-    public GameILobbyTests(ServerFixture s) { server = s; }
+    public GameLobbyTests(ServerFixture s) { server = s; }
 
     static T Get<T>() where T : class => ScenePlayer.Get<T>();
     static string Menu(int i) => GameManager.gameManager.menu[i]["en"].ToString();
@@ -53,10 +53,10 @@ public class GameILobbyTests
         return logs;
     }
 
-    // ---------- G13: character shop ----------
+    // ---------- character shop ----------
 
     [Fact]
-    public void G13_BuyingACharacterWithCoinsUnlocksItAndWithGemsAddsACardToAnOwnedOne()
+    public void BuyingACharacterWithCoinsUnlocksItAndWithGemsAddsACardToAnOwnedOne()
     {
         GamePlayer p = Lobby(q => { q.Rows["item"]["coin"] = 9500; q.Rows["item"]["gem"] = 250; });
         var select = Get<Main_Server_Chr_Select>(); var main = Get<MainServer>(); var chr = Get<MainServer_Chr>();
@@ -92,7 +92,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G13_ASetUnlocksItsCharactersAndGivesACardForTheOwnedOne()
+    public void ASetUnlocksItsCharactersAndGivesACardForTheOwnedOne()
     {
         GamePlayer p = Lobby(q => q.Rows["item"]["gem"] = 900);
         var main = Get<MainServer>();
@@ -110,7 +110,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G13_TheRandomDrawNamesTheCharacterItGaveAndCostsCoinsOrGems()
+    public void TheRandomDrawNamesTheCharacterItGaveAndCostsCoinsOrGems()
     {
         GamePlayer p = Lobby(q => { q.Rows["item"]["coin"] = 6000; q.Rows["item"]["gem"] = 200; });
         var select = Get<Main_Server_Chr_Select>(); var main = Get<MainServer>();
@@ -138,7 +138,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G13_TheQueenCostsFiftyStars()
+    public void TheQueenCostsFiftyStars()
     {
         GamePlayer p = Lobby(q => q.Rows["item"]["Star"] = 49);
         var select = Get<Main_Server_Chr_Select>(); var main = Get<MainServer>();
@@ -164,10 +164,10 @@ public class GameILobbyTests
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
-    // ---------- G14: characters ----------
+    // ---------- characters ----------
 
     [Fact]
-    public void G14_TheCollectionShowsLevelsAndCountsAndGreysUnownedCharacters()
+    public void TheCollectionShowsLevelsAndCountsAndGreysUnownedCharacters()
     {
         Lobby(q => { q.Map("character", "character_Level")["King's_knight_Level"] = 3; q.Map("item", "character")["King's_knight"] = 2;
                      q.Map("character", "character_Level")["Merry_Level"] = 1; });
@@ -184,7 +184,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G14_TheArrowsBrowseFromTheCurrentCharacterAndAnOwnedOneIsSelected()
+    public void TheArrowsBrowseFromTheCurrentCharacterAndAnOwnedOneIsSelected()
     {
         GamePlayer p = Lobby(q => q.Map("character", "character_Level")["White_knight_Level"] = 1);
         var select = Get<Main_Server_Chr_Select>(); var main = Get<MainServer>();
@@ -207,7 +207,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G14_LevelUpSpendsAsManyCardsAsTheLevel()
+    public void LevelUpSpendsAsManyCardsAsTheLevel()
     {
         GamePlayer p = Lobby(q => q.Map("item", "character")["King's_knight"] = 2);
         var select = Get<Main_Server_Chr_Select>();
@@ -235,10 +235,10 @@ public class GameILobbyTests
         Assert.Equal("2", Get<RankController>().bestTime.text);
     }
 
-    // ---------- G16: rewarded ads ----------
+    // ---------- rewarded ads ----------
 
     [Fact]
-    public void G16_TheCoinAdPaysAndTheSlotWaitsTwoHours()
+    public void TheCoinAdPaysAndTheSlotWaitsTwoHours()
     {
         NotificationManager.CancelAll();
         GamePlayer p = Lobby();
@@ -275,7 +275,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G16_TheGemHeartAndGiftBoxAdsPay()
+    public void TheGemHeartAndGiftBoxAdsPay()
     {
         GamePlayer p = Lobby(q => q.Rows["item"]["heart"] = 0);
         var ad = Get<Main_Ad>();
@@ -303,7 +303,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G16_TheFirstVisitInsertsTheAdRowWithEverySlotReady()
+    public void TheFirstVisitInsertsTheAdRowWithEverySlotReady()
     {
         GamePlayer p = Lobby(q => q.Rows.Remove(GamePlayer.Ad));
         JsonData row = p.Stored(GamePlayer.Ad);
@@ -315,10 +315,10 @@ public class GameILobbyTests
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
-    // ---------- G19: ranking ----------
+    // ---------- ranking ----------
 
     [Fact]
-    public void G19_TheBoardsShowMyRankTheTopTenThePodiumAndTheCounters()
+    public void TheBoardsShowMyRankTheTopTenThePodiumAndTheCounters()
     {
         string[] rivals = new string[3];
         for (int i = 0; i < 3; i++)
@@ -363,10 +363,10 @@ public class GameILobbyTests
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
-    // ---------- G20: stage select and start ----------
+    // ---------- stage select and start ----------
 
     [Fact]
-    public void G20_TheFloorLightsTheChallengeStagesAndTheirBestTimes()
+    public void TheFloorLightsTheChallengeStagesAndTheirBestTimes()
     {
         // On a device whose language writes 125,37 the server's 125.37 is still read as such.
         var culture = Thread.CurrentThread.CurrentCulture;
@@ -385,7 +385,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G20_AStoryFloorStartsTheStage()
+    public void AStoryFloorStartsTheStage()
     {
         Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 35; q.Rows[GamePlayer.Quests]["Quest_State"] = 1; });
         var move = Get<LevelMove>();
@@ -398,7 +398,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G20_AChallengeStageStartsFromItsFirstFloor()
+    public void AChallengeStageStartsFromItsFirstFloor()
     {
         Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 35; q.Rows[GamePlayer.Quests]["Quest_State"] = 1; });
         Get<LevelMove>().SetStage4();
@@ -410,7 +410,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G20_AChallengeRefusedForWantOfHeartsLeavesTheStoryStartAsItWas()
+    public void AChallengeRefusedForWantOfHeartsLeavesTheStoryStartAsItWas()
     {
         Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 61; q.Rows[GamePlayer.Quests]["Quest_State"] = 1; q.Rows["item"]["heart"] = 0; });
         var move = Get<LevelMove>();
@@ -429,7 +429,7 @@ public class GameILobbyTests
     [InlineData(61, 1, 5, 214)]
     [InlineData(35, 0, 5, 5)]
     [InlineData(35, 1, 0, -1)]
-    public void G20_NoStartPastFloorSixtyWithAQuestDueOrWithoutHearts(int floor, int quest, int hearts, int menu)
+    public void NoStartPastFloorSixtyWithAQuestDueOrWithoutHearts(int floor, int quest, int hearts, int menu)
     {
         Lobby(q => { q.Rows[GamePlayer.PublicInfo]["floor"] = floor; q.Rows[GamePlayer.Quests]["Quest_State"] = quest; q.Rows["item"]["heart"] = hearts; });
         Get<LevelMove>().StartTop();
@@ -438,10 +438,10 @@ public class GameILobbyTests
         Assert.Equal(menu < 0 ? "<b><color=#C81E00>생명력</color>이 부족합니다</b>." : Menu(menu), Popup.text);
     }
 
-    // ---------- G22, G23: achievements and quests ----------
+    // ---------- achievements and quests ----------
 
     [Fact]
-    public void G22_ABirdTierStartsPaysAtItsTargetAndTheNextBegins()
+    public void ABirdTierStartsPaysAtItsTargetAndTheNextBegins()
     {
         GamePlayer p = Lobby();
         var ach = Get<Achivement>(); var main = Get<MainServer>();
@@ -473,7 +473,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G22_APoisonTierPaysAtItsTarget()
+    public void APoisonTierPaysAtItsTarget()
     {
         GamePlayer p = Lobby(q => { q.Rows[GamePlayer.Quests]["Poison_Achievements_State"] = 3; q.Rows[GamePlayer.Quests]["Poison_Count"] = 30; });
         Get<Achivement>().Challenge_Poison_Achivement_2();
@@ -485,7 +485,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G22_TheFirstVisitInsertsTheAchievementRow()
+    public void TheFirstVisitInsertsTheAchievementRow()
     {
         GamePlayer p = Lobby(q => q.Rows.Remove(GamePlayer.Quests));
         JsonData row = p.Stored(GamePlayer.Quests);
@@ -494,7 +494,7 @@ public class GameILobbyTests
     }
 
     [Fact]
-    public void G23_QuestOneIsAcceptedAndEachClearedQuestPaysOnce()
+    public void QuestOneIsAcceptedAndEachClearedQuestPaysOnce()
     {
         GamePlayer p = Lobby();
         var ach = Get<Achivement>(); var main = Get<MainServer>();
@@ -532,10 +532,10 @@ public class GameILobbyTests
         Assert.Empty(ScenePlayer.Exceptions);
     }
 
-    // ---------- G43: ads mediation consent ----------
+    // ---------- ads mediation consent ----------
 
     [Fact]
-    public void G43_TheConsentFlagReachesTheMediationClient()
+    public void TheConsentFlagReachesTheMediationClient()
     {
         UnityAds.SetGDPRConsentMetaData(true);
         Assert.True(((UnityAdsClient)UnityAds.client).GDPRConsent);

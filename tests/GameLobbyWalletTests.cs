@@ -1,4 +1,4 @@
-// H: the lobby (build index 2, "Main1"): wallet (G9), heart refill (G10), review and partner-game log (G21).
+// The lobby (build index 2, "Main1"): wallet, heart refill, review and partner-game log.
 using System;
 using System.Linq;
 using System.Threading;
@@ -60,11 +60,11 @@ static class GameH
 }
 
 [Collection("server")]
-public class GameHLobbyTests : IDisposable
+public class GameLobbyWalletTests : IDisposable
 {
     readonly ServerFixture server;
 
-    public GameHLobbyTests(ServerFixture server)
+    public GameLobbyWalletTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -75,7 +75,7 @@ public class GameHLobbyTests : IDisposable
     }
 
     [Fact]
-    public void G9_WalletShowsCoinsGemsAndHearts()
+    public void WalletShowsCoinsGemsAndHearts()
     {
         GamePlayer.New(server, q => { q.Rows["item"]["coin"] = 56789; q.Rows["item"]["gem"] = 1234; q.Rows["item"]["heart"] = 3; q.Rows["item"]["s_heart"] = 1; });
         GameH.Lobby();
@@ -96,7 +96,7 @@ public class GameHLobbyTests : IDisposable
     }
 
     [Fact]
-    public void G10_HeartTimerCountsDownAndRefillsOneHeart()
+    public void HeartTimerCountsDownAndRefillsOneHeart()
     {
         DateTime t0 = GameH.Freeze();
         string saved = GameH.GameTime(t0.AddSeconds(-590));
@@ -116,7 +116,7 @@ public class GameHLobbyTests : IDisposable
     }
 
     [Fact]
-    public void G10_AfterAnAbsenceHeartsRefillPerTenMinutesAndTheNextCountsDown()
+    public void AfterAnAbsenceHeartsRefillPerTenMinutesAndTheNextCountsDown()
     {
         DateTime t0 = GameH.Freeze();
         string saved = GameH.GameTime(t0.AddSeconds(-25 * 60 - 30));
@@ -131,7 +131,7 @@ public class GameHLobbyTests : IDisposable
     }
 
     [Fact]
-    public void G10_APlayerWithoutSaveTimeGetsOneADayBackAndIsRefilledToFive()
+    public void APlayerWithoutSaveTimeGetsOneADayBackAndIsRefilledToFive()
     {
         DateTime t0 = GameH.Freeze();
         var p = GamePlayer.New(server, q => { q.Rows["item"]["heart"] = 2; q.Rows["item"].Remove("save_time"); q.Rows["Public_Info"]["floor"] = 12; });
@@ -145,7 +145,7 @@ public class GameHLobbyTests : IDisposable
     }
 
     [Fact]
-    public void G21_ReviewPopupOnceFeedbackLogAndPartnerGameLog()
+    public void ReviewPopupOnceFeedbackLogAndPartnerGameLog()
     {
         var p = GamePlayer.New(server, q => q.Rows["Quest_Achievements"]["Quest_State"] = 4);
         var main = GameH.Lobby();

@@ -1,4 +1,4 @@
-// G2-G6: GameManager's tables, language, loading tip and scene moves; the sign-up screen; the Server,
+// GameManager's tables, language, loading tip and scene moves; the sign-up screen; the Server,
 // GameDataTest and BackendUtilsTest screens (they show their results in the console, captured here).
 using System;
 using System.IO;
@@ -32,11 +32,11 @@ public sealed class LogCapture : IDisposable
 }
 
 [Collection("server")]
-public class GameGScreensTests
+public class GameScreensTests
 {
     readonly ServerFixture server;
 
-    public GameGScreensTests(ServerFixture server)
+    public GameScreensTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -47,7 +47,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G2_LoadingTipInThePlayersLanguageThenEveryMoveLoadsItsScene()
+    public void LoadingTipInThePlayersLanguageThenEveryMoveLoadsItsScene()
     {
         GamePlayer.New(server);
         Application.systemLanguage = SystemLanguage.Japanese;
@@ -78,7 +78,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G2_LanguageComesFromTheSavedNationElseTheDevice()
+    public void LanguageComesFromTheSavedNationElseTheDevice()
     {
         var cases = new[]
         {
@@ -110,7 +110,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G3_SignUpWithANewIdStoresTheTokensAndAsksForTheNicknameScene()
+    public void SignUpWithANewIdStoresTheTokensAndAsksForTheNicknameScene()
     {
         var screen = SignUpScreen();
         PlayerPrefs.DeleteAll();
@@ -133,7 +133,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G3_ATakenIdShowsThePopupAndItsButtonClosesIt()
+    public void ATakenIdShowsThePopupAndItsButtonClosesIt()
     {
         string id = server.NewPlayer("taken");
         var screen = SignUpScreen();
@@ -152,7 +152,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G4_ServerScreenSignsUpLogsInNamesSeedsReadsAndLogsOut()
+    public void ServerScreenSignsUpLogsInNamesSeedsReadsAndLogsOut()
     {
         GamePlayer.ResetEngine();
         string id = ServerFixture.NewId("screen");
@@ -210,7 +210,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G5_GameDataTestScreenLogsInThenWritesReadsAndSavesCharts()
+    public void GameDataTestScreenLogsInThenWritesReadsAndSavesCharts()
     {
         GamePlayer.ResetEngine();
         // The screen reads the first chart listed: this test's is the only one while it runs.
@@ -276,7 +276,7 @@ public class GameGScreensTests
     }
 
     [Fact]
-    public void G6_UtilsScreenShowsServerTimeStatusAndLatestVersion()
+    public void UtilsScreenShowsServerTimeStatusAndLatestVersion()
     {
         GamePlayer.ResetEngine();
         server.NewPlayer();

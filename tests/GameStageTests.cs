@@ -1,5 +1,5 @@
-// Issue J: the stage scene (build index 5) — entering (G27), floor layout (G28), moving (G29), traps (G30), damage and
-// shields (G31), the next floor (G32), stars and the pressure plate (G35), potions (G36), cameras and effects (G39).
+// The stage scene (build index 5) — entering, floor layout, moving, traps, damage and
+// shields, the next floor, stars and the pressure plate, potions, cameras and effects.
 using System;
 using System.Diagnostics;
 using System.Linq;
@@ -10,10 +10,10 @@ using UnityEngine.Hosting;
 using Xunit;
 
 [Collection("server")]
-public class GameJStageTests
+public class GameStageTests
 {
     readonly ServerFixture server;
-    public GameJStageTests(ServerFixture s) { server = s; }
+    public GameStageTests(ServerFixture s) { server = s; }
 
     static T Get<T>() where T : class => ScenePlayer.Get<T>();
     static Player P => Get<Player>();
@@ -69,10 +69,10 @@ public class GameJStageTests
         }
     }
 
-    // ---------- G27: entering a stage ----------
+    // ---------- entering a stage ----------
 
     [Fact]
-    public void G27_EnteringAStoryFloorLoadsTheRowsTheCharacterAndItsArmourAndTheHud()
+    public void EnteringAStoryFloorLoadsTheRowsTheCharacterAndItsArmourAndTheHud()
     {
         GamePlayer p = Enter(q =>
         {
@@ -99,10 +99,10 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G28: floor layout from the pool ----------
+    // ---------- floor layout from the pool ----------
 
     [Fact]
-    public void G28_NextLaysOutTheFloorsPiecesAndParksTheRestOnAFloorChange()
+    public void NextLaysOutTheFloorsPiecesAndParksTheRestOnAFloorChange()
     {
         Enter();
         Assert.Equal(7, OnFloor(Pool.n_brick));
@@ -126,7 +126,7 @@ public class GameJStageTests
 
     // Floor 31 places lift 0 and floor 46 sword 0: their counts have to bring them out of the folders.
     [Fact]
-    public void G28_TheLiftOfFloor31AndTheSwordOfFloor46StandOnTheirFloors()
+    public void TheLiftOfFloor31AndTheSwordOfFloor46StandOnTheirFloors()
     {
         Enter(q => Floor(q, 46), startFloor: 30);
         Lay(31);
@@ -139,7 +139,7 @@ public class GameJStageTests
     }
 
     [Fact]
-    public void G28_EveryFifthFloorBringsTheFailWallAndTheNextFloorIsRaised()
+    public void EveryFifthFloorBringsTheFailWallAndTheNextFloorIsRaised()
     {
         Enter(q => Floor(q, 12), startFloor: 4);
         Lay(5);
@@ -165,10 +165,10 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G29: moving, jumping, ladders ----------
+    // ---------- moving, jumping, ladders ----------
 
     [Fact]
-    public void G29_TheStickAndKeysMoveAlongTheFaceTheJumpButtonJumpsAndALadderIsClimbed()
+    public void TheStickAndKeysMoveAlongTheFaceTheJumpButtonJumpsAndALadderIsClimbed()
     {
         Enter(q => Floor(q, 9));
         Animator animator = P.playerControler.animator;
@@ -230,11 +230,11 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G30: traps and moving platforms ----------
+    // ---------- traps and moving platforms ----------
 
     // Floor 25 sets lift 0's limit to 18; floor 26 sets none, so its lift rises to the default 8 that every floor starts from.
     [Fact]
-    public void G30_ALiftRisesWhileStoodOnToItsFloorsLimitAndReturnsAndASinkingOneSinks()
+    public void ALiftRisesWhileStoodOnToItsFloorsLimitAndReturnsAndASinkingOneSinks()
     {
         Enter(q => Floor(q, 50), startFloor: 25);
         Lay(26);
@@ -256,7 +256,7 @@ public class GameJStageTests
     }
 
     [Fact]
-    public void G30_TheRockIsPushedLogsFallAgainCannonBallsFlySpearsCycleAndShurikensTurn()
+    public void TheRockIsPushedLogsFallAgainCannonBallsFlySpearsCycleAndShurikensTurn()
     {
         Enter(q => Floor(q, 10));
         GameObject rock = Pool.sphere[0];
@@ -324,11 +324,11 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G31: damage, super armour, shields ----------
+    // ---------- damage, super armour, shields ----------
 
     // Merry carries no super armour (Item.Chr_Change sets none for her), so every hit rolls above it.
     [Fact]
-    public void G31_AHitSpendsAShieldThenKillsUnlessSuperArmourBlocksIt()
+    public void AHitSpendsAShieldThenKillsUnlessSuperArmourBlocksIt()
     {
         GamePlayer p = Enter(q =>
         {
@@ -361,10 +361,10 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G32: the next floor ----------
+    // ---------- the next floor ----------
 
     [Fact]
-    public void G32_TheFloorEndTriggersLayTheNextFloorTurnTheCameraAndSaveTheFloorAndItsCoins()
+    public void TheFloorEndTriggersLayTheNextFloorTurnTheCameraAndSaveTheFloorAndItsCoins()
     {
         GamePlayer p = Enter();
         CamraTracking tracking = Get<CamraTracking>();
@@ -397,10 +397,10 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G35: stars and the pressure plate ----------
+    // ---------- stars and the pressure plate ----------
 
     [Fact]
-    public void G35_TheRockSinksThePlateAndTurnsTheBlockAndAStarIsCollectedAndSaved()
+    public void TheRockSinksThePlateAndTurnsTheBlockAndAStarIsCollectedAndSaved()
     {
         GamePlayer p = Enter(q => Floor(q, 10));
         Item item = Get<Item>();
@@ -430,11 +430,11 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G36: potions ----------
+    // ---------- potions ----------
 
     // Potion heals only when potion_Increase_Amount is 10, a field nothing sets; the tutorial's potion adds shields on screen only.
     [Fact]
-    public void G36_APotionChangesNothingAndTheTutorialPotionAddsShieldsWithoutSaving()
+    public void APotionChangesNothingAndTheTutorialPotionAddsShieldsWithoutSaving()
     {
         GamePlayer p = Enter(q => Floor(q, 9));
         Item item = Get<Item>();
@@ -453,10 +453,10 @@ public class GameJStageTests
         NoExceptions();
     }
 
-    // ---------- G39: cameras and effects ----------
+    // ---------- cameras and effects ----------
 
     [Fact]
-    public void G39_CamerasLightsSkyFogAndEffectsActOverFrames()
+    public void CamerasLightsSkyFogAndEffectsActOverFrames()
     {
         Enter(q => Floor(q, 9));
         CamraTracking tracking = Get<CamraTracking>();

@@ -1,15 +1,15 @@
-// H: settings (G24) and coupons (G25): kept in PlayerPrefs, read back by the lobby's and the stage's scripts.
+// Settings and coupons: kept in PlayerPrefs, read back by the lobby's and the stage's scripts.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
 [Collection("server")]
-public class GameHSettingsTests
+public class GameSettingsTests
 {
     readonly ServerFixture server;
 
-    public GameHSettingsTests(ServerFixture server)
+    public GameSettingsTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -33,7 +33,7 @@ public class GameHSettingsTests
     }
 
     [Fact]
-    public void G24_StageSettingsPauseAndControlsAreKeptAndReadBack()
+    public void StageSettingsPauseAndControlsAreKeptAndReadBack()
     {
         GamePlayer.New(server);
         var ui = EnterStage();
@@ -93,7 +93,7 @@ public class GameHSettingsTests
     }
 
     [Fact]
-    public void G24_LobbySoundPushClearAndTheDragHandle()
+    public void LobbySoundPushClearAndTheDragHandle()
     {
         var p = GamePlayer.New(server);
         ScenePlayer.Load("Main1");
@@ -152,7 +152,7 @@ public class GameHSettingsTests
     }
 
     [Fact]
-    public void G25_CouponPaysItsGemsOnceAndRefusesUsedExpiredOrUnknownCodes()
+    public void CouponPaysItsGemsOnceAndRefusesUsedExpiredOrUnknownCodes()
     {
         server.Server.Define("coupons", "HCAFE200", new { uuid = "9df256a0-25f9-11e9-ac72-c73d621f067e", title = "cafe", items = new { gem = 200 } });
         server.Server.Define("coupons", "HPLAY300", new { uuid = "62ad79d0-25c2-11e9-b31b-d10f3b15a431", title = "play", expiry = "2020-01-01T00:00:00.000Z" });

@@ -1,4 +1,4 @@
-// H: the lobby's shop (G11), in-app purchases (G12), gift box (G15), nickname change (G17) and statistics reset (G18).
+// The lobby's shop, in-app purchases, gift box, nickname change and statistics reset.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,11 +9,11 @@ using UnityEngine.Purchasing;
 using Xunit;
 
 [Collection("server")]
-public class GameHShopTests : IDisposable
+public class GameShopTests : IDisposable
 {
     readonly ServerFixture server;
 
-    public GameHShopTests(ServerFixture server)
+    public GameShopTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -37,7 +37,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G11_GemsBuyCoinsHeartsAndShields()
+    public void GemsBuyCoinsHeartsAndShields()
     {
         var p = GamePlayer.New(server, q => q.Rows["item"]["gem"] = 500);
         var main = GameH.Lobby();
@@ -65,7 +65,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G11_TooFewGemsOrUnlimitedLifeBuyNothing()
+    public void TooFewGemsOrUnlimitedLifeBuyNothing()
     {
         var p = GamePlayer.New(server, q => { q.Rows["item"]["gem"] = 250; q.Rows["item"]["Unlimited_Life"] = 1; });
         var main = GameH.Lobby();
@@ -83,7 +83,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G12_InAppPurchasesGrantOnlyWhenPaidAndTheReceiptChecks()
+    public void InAppPurchasesGrantOnlyWhenPaidAndTheReceiptChecks()
     {
         var p = GamePlayer.New(server);
         var main = GameH.Lobby();
@@ -121,7 +121,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G12_OnTheStageUnlimitedLifeIsGrantedOnlyWhenPaid()
+    public void OnTheStageUnlimitedLifeIsGrantedOnlyWhenPaid()
     {
         var p = GamePlayer.New(server);
         ScenePlayer.Load("Stage");
@@ -141,7 +141,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G12_MonthGemPaysFiveHundredThenSixtyADay()
+    public void MonthGemPaysFiveHundredThenSixtyADay()
     {
         DateTime t0 = GameH.Freeze();
         var p = GamePlayer.New(server, q => q.Rows["Public_Info"]["floor"] = 12);
@@ -169,7 +169,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G15_GiftBoxTakesTenStarsForOneReward()
+    public void GiftBoxTakesTenStarsForOneReward()
     {
         var p = GamePlayer.New(server, q => q.Rows["item"]["Star"] = 9);
         var main = GameH.Lobby();
@@ -205,7 +205,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G15_WithUnlimitedLifeAHeartRollGivesShieldsInstead()
+    public void WithUnlimitedLifeAHeartRollGivesShieldsInstead()
     {
         var p = GamePlayer.New(server, q => { q.Rows["item"]["Star"] = 10; q.Rows["item"]["Unlimited_Life"] = 1; });
         var main = GameH.Lobby();
@@ -230,7 +230,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G17_NicknameChangeForHundredGems()
+    public void NicknameChangeForHundredGems()
     {
         string taken = GamePlayer.New(server).Nickname;
         var p = GamePlayer.New(server, q => q.Rows["item"]["gem"] = 150);
@@ -266,7 +266,7 @@ public class GameHShopTests : IDisposable
     }
 
     [Fact]
-    public void G18_StatisticsResetForHundredGems()
+    public void StatisticsResetForHundredGems()
     {
         var p = GamePlayer.New(server, q =>
         {

@@ -1,5 +1,5 @@
-// K: the stage scene (build index 5) from the start's list: death, revive and restart (G33), a challenge clear (G34),
-// hearts on the stage (G10), the birds (G22), the floor quests (G23), the tutorial (G37) and the ending (G38).
+// The stage scene (build index 5) from the start's list: death, revive and restart, a challenge clear,
+// hearts on the stage, the birds, the floor quests, the tutorial and the ending.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,11 +12,11 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("server")]
-public class GameKStageTests : IDisposable
+public class GameStageProgressTests : IDisposable
 {
     readonly ServerFixture server;
 
-    public GameKStageTests(ServerFixture server)
+    public GameStageProgressTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -94,10 +94,10 @@ public class GameKStageTests : IDisposable
         ScenePlayer.RunFor(3.5f);
     }
 
-    // ---------- G33: die, revive, restart, fall out ----------
+    // ---------- die, revive, restart, fall out ----------
 
     [Fact]
-    public void G33_AFallTakesAHeartAndAGemReviveBringsThePlayerBackOnceThenTheLobby()
+    public void AFallTakesAHeartAndAGemReviveBringsThePlayerBackOnceThenTheLobby()
     {
         GamePlayer p = GamePlayer.New(server);
         Player player = Enter();
@@ -129,7 +129,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G33_WithoutGemsTheCountdownEndsInTheLobbyWithTheFloorBonus()
+    public void WithoutGemsTheCountdownEndsInTheLobbyWithTheFloorBonus()
     {
         GamePlayer p = GamePlayer.New(server, q => q.Rows[GamePlayer.Item]["gem"] = 19);
         Player player = Enter();
@@ -147,7 +147,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G33_AgainRestartsTheFloorWhileHeartsRemainAndAgainAndAgain2RefuseWithout()
+    public void AgainRestartsTheFloorWhileHeartsRemainAndAgainAndAgain2RefuseWithout()
     {
         GamePlayer p = GamePlayer.New(server, q => { q.Rows[GamePlayer.Item]["heart"] = 2; q.Rows[GamePlayer.PublicInfo]["floor"] = 3; });
         Die(Enter());
@@ -172,7 +172,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G33_AFailWallTakesTheCameraDownFourFloors()
+    public void AFailWallTakesTheCameraDownFourFloors()
     {
         GamePlayer.New(server, q => q.Rows[GamePlayer.PublicInfo]["floor"] = 9);
         Player player = Enter();
@@ -183,10 +183,10 @@ public class GameKStageTests : IDisposable
         Assert.True(player.groundCheck);
     }
 
-    // ---------- G34: clear a challenge ----------
+    // ---------- clear a challenge ----------
 
     [Fact]
-    public void G34_ClearingAChallengeShowsTheTimeAndRewardAndMoveMainRecordsThem()
+    public void ClearingAChallengeShowsTheTimeAndRewardAndMoveMainRecordsThem()
     {
         GamePlayer p = GamePlayer.New(server, q => q.Rows[GamePlayer.PublicInfo]["floor"] = 15);
         Player player = Enter(true, 11);
@@ -221,7 +221,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G34_TheLastChallengeEndsAtItsPopupAndAnUnbeatenBestTimeStays()
+    public void TheLastChallengeEndsAtItsPopupAndAnUnbeatenBestTimeStays()
     {
         GamePlayer p = GamePlayer.New(server, q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 61; q.Rows[GamePlayer.PublicInfo]["stage_51_60"] = 10; });
         Player player = Enter(true, 51);
@@ -244,10 +244,10 @@ public class GameKStageTests : IDisposable
         Assert.Equal("7040", p.Stored(GamePlayer.Item)["coin"]["N"].ToString());
     }
 
-    // ---------- G10 (stage): hearts ----------
+    // ---------- hearts ----------
 
     [Fact]
-    public void G10_TheStageRefillsHeartsFromTheSaveTimeCountsDownAndAnAdGivesHearts()
+    public void TheStageRefillsHeartsFromTheSaveTimeCountsDownAndAnAdGivesHearts()
     {
         DateTime now = DateTime.UtcNow;
         now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
@@ -287,7 +287,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G10_AHeartSpentOnTheStageStaysSpentWhenTheCountdownRefills()
+    public void AHeartSpentOnTheStageStaysSpentWhenTheCountdownRefills()
     {
         DateTime now = DateTime.UtcNow;
         now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
@@ -311,10 +311,10 @@ public class GameKStageTests : IDisposable
         Assert.Equal("3", Stored(p, GamePlayer.Item, "heart", "3"));
     }
 
-    // ---------- G22 (stage): the birds ----------
+    // ---------- the birds ----------
 
     [Fact]
-    public void G22_EachBirdTouchedOnTheStageCountsOnTheLobbysBirdTier()
+    public void EachBirdTouchedOnTheStageCountsOnTheLobbysBirdTier()
     {
         GamePlayer p = GamePlayer.New(server, q => q.Rows[GamePlayer.Quests]["Bird_Achievements_State"] = 1);
         Enter();
@@ -332,10 +332,10 @@ public class GameKStageTests : IDisposable
         Assert.Equal("2 / 10", Get<Achivement>().bird_Achivement_1_progress_Text.text);
     }
 
-    // ---------- G23 (stage): the quest NPC ----------
+    // ---------- the quest NPC ----------
 
     [Fact]
-    public void G23_OnFloor12TheRescuedNpcTalksAndTheQuestIsWrittenCleared()
+    public void OnFloor12TheRescuedNpcTalksAndTheQuestIsWrittenCleared()
     {
         GamePlayer p = GamePlayer.New(server, q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 12; q.Rows[GamePlayer.Quests]["Quest_State"] = 1; });
         Player player = Enter();
@@ -354,7 +354,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G23_TheNpcWaitsOnlyWhileItsQuestIsOpenAndOutsideChallenges()
+    public void TheNpcWaitsOnlyWhileItsQuestIsOpenAndOutsideChallenges()
     {
         GamePlayer p = GamePlayer.New(server, q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 37; q.Rows[GamePlayer.Quests]["Quest_State"] = 3; });
         Enter();
@@ -374,10 +374,10 @@ public class GameKStageTests : IDisposable
         Assert.False(Get<Npc>().gameObject.activeInHierarchy);
     }
 
-    // ---------- G37: the tutorial floors ----------
+    // ---------- the tutorial floors ----------
 
     [Fact]
-    public void G37_TheTutorialBoxesOnFloors1To4OpenTheirDialogueArrowsAndPotion()
+    public void TheTutorialBoxesOnFloors1To4OpenTheirDialogueArrowsAndPotion()
     {
         GamePlayer.New(server);
         Enter();
@@ -426,7 +426,7 @@ public class GameKStageTests : IDisposable
     }
 
     [Fact]
-    public void G37_ATutorialStartedOnFloor4OpensOnItsOwnLineAndFloor5HasNone()
+    public void ATutorialStartedOnFloor4OpensOnItsOwnLineAndFloor5HasNone()
     {
         GamePlayer.New(server, q => q.Rows[GamePlayer.PublicInfo]["floor"] = 4);
         Enter();
@@ -439,10 +439,10 @@ public class GameKStageTests : IDisposable
         Assert.False(Get<Tutorial_Stage1>().joyStick_Controller.gameObject.activeSelf);
     }
 
-    // ---------- G38: the ending ----------
+    // ---------- the ending ----------
 
     [Fact]
-    public void G38_OnFloor99TheFarewellRunsItsCutscenesAndShowsTheClearBox()
+    public void OnFloor99TheFarewellRunsItsCutscenesAndShowsTheClearBox()
     {
         GamePlayer p = GamePlayer.New(server, q => { q.Rows[GamePlayer.PublicInfo]["floor"] = 99; q.Rows[GamePlayer.Quests]["Quest_State"] = 7; });
         Enter();

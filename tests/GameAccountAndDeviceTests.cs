@@ -1,4 +1,4 @@
-// G26, G40-G42 in the lobby (Main1): account logout and Google link (Setting), the cheat log (Hack_Detector),
+// In the lobby (Main1): account logout and Google link (Setting), the cheat log (Hack_Detector),
 // local notifications (NotificationExample) and screenshot sharing (SharingDemo).
 using System;
 using System.IO;
@@ -15,11 +15,11 @@ using UnityEngine.Hosting;
 using Xunit;
 
 [Collection("server")]
-public class GameGLobbyTests
+public class GameAccountAndDeviceTests
 {
     readonly ServerFixture server;
 
-    public GameGLobbyTests(ServerFixture server)
+    public GameAccountAndDeviceTests(ServerFixture server)
     {
         this.server = server;
     }
@@ -39,7 +39,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G26_LogoutEndsTheSessionAndReturnsToTheIntro()
+    public void LogoutEndsTheSessionAndReturnsToTheIntro()
     {
         EnterLobby();
         ScenePlayer.Get<Setting>().Logout();
@@ -62,7 +62,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G26_GoogleLinkTurnsTheGuestAccountIntoAGoogleOne()
+    public void GoogleLinkTurnsTheGuestAccountIntoAGoogleOne()
     {
         var p = EnterLobby();
         var setting = ScenePlayer.Get<Setting>();
@@ -81,7 +81,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G26_GoogleLinkIsRefusedForALinkedAccountOrToken()
+    public void GoogleLinkIsRefusedForALinkedAccountOrToken()
     {
         var first = EnterLobby();
         string token = "google-" + first.Id;
@@ -111,7 +111,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G40_EachCheatIsLoggedAndTheGameQuits()
+    public void EachCheatIsLoggedAndTheGameQuits()
     {
         var p = EnterLobby();
         var detector = ScenePlayer.Get<Hack_Detector>();
@@ -126,7 +126,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G41_ReminderButtonsScheduleTheirNotificationsAndCancelAllClearsThem()
+    public void ReminderButtonsScheduleTheirNotificationsAndCancelAllClearsThem()
     {
         EnterLobby();
         var example = ScenePlayer.Get<NotificationExample>();
@@ -147,7 +147,7 @@ public class GameGLobbyTests
     }
 
     [Fact]
-    public void G42_ShareSendsAScreenshotAndTextOnFlashesTheCaption()
+    public void ShareSendsAScreenshotAndTextOnFlashesTheCaption()
     {
         EnterLobby();
         var demo = ScenePlayer.Get<SharingDemo>();
