@@ -159,7 +159,7 @@ public class LevelMove : MonoBehaviour
 
         }
 
-        else if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 1&&((object)achivement.quest_Achievements["rows"][0]["Quest_State"]["N"]).ToString()=="0" && main_Server_Chr_Select.quest_check == false)
+        else if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 1&&achivement.quest_Achievements["rows"][0]["Quest_State"]["N"].ToString()=="0" && main_Server_Chr_Select.quest_check == false)
         {
             main_Server_Chr_Select.mainServer.warningPopUp.SetActive(true);
             main_Server_Chr_Select.mainServer.waringText.text = GameManager.gameManager.menu[5][(string)GameManager.gameManager.nation].ToString();
@@ -171,7 +171,7 @@ public class LevelMove : MonoBehaviour
         
             // Normal hearts plus s_heart; the "Full" label also lets play start even if both parse
             // to 0.
-            ObscuredInt totalHeart = int.Parse(((object)mainServer.item_Json["rows"][0]["heart"]["N"]).ToString()) + int.Parse(((object)mainServer.item_Json["rows"][0]["s_heart"]["N"]).ToString());
+            ObscuredInt totalHeart = int.Parse(mainServer.item_Json["rows"][0]["heart"]["N"].ToString()) + int.Parse(mainServer.item_Json["rows"][0]["s_heart"]["N"].ToString());
 
             if (totalHeart>0||mainServer.heart_amount.text=="Full")
             {
@@ -245,7 +245,7 @@ public class LevelMove : MonoBehaviour
 
         // This throws if the server table lacks rows[0].floor.N, so the table must be loaded
         // before Start runs.
-        first_floor = int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString());
+        first_floor = int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString());
         save_floor = first_floor;
         story_text.text = (first_floor.ToString())+ (string)end_floor;
 
@@ -427,7 +427,7 @@ public class LevelMove : MonoBehaviour
 
         // The challenge panel opens at floor 11 or higher, which matches the "10 floors" message
         // below.
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) >=11)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) >=11)
         {
             
             if (start == false)
@@ -462,7 +462,7 @@ public class LevelMove : MonoBehaviour
                 falseImage4.SetActive(true);
                 return_button.SetActive(false);
                 challenge_check = false;
-                first_floor = int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString());
+                first_floor = int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString());
                 falseImage5.SetActive(true);
                 falseImage7.SetActive(true);
                 falseImage8.SetActive(true);
@@ -492,7 +492,7 @@ public class LevelMove : MonoBehaviour
     /// </summary>
     public void SetStage1()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) >10)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) >10)
         {
             challenge_check = true;
             first_floor = 1;
@@ -502,7 +502,7 @@ public class LevelMove : MonoBehaviour
 
     public void SetStage2()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) >20)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) >20)
         {
             challenge_check = true;
             first_floor = 11;
@@ -512,7 +512,7 @@ public class LevelMove : MonoBehaviour
 
     public void SetStage3()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 30)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 30)
         {
             challenge_check = true;
             first_floor = 21;
@@ -522,7 +522,7 @@ public class LevelMove : MonoBehaviour
 
     public void SetStage4()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) >40)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) >40)
         {
             challenge_check = true;
             first_floor = 31;
@@ -531,7 +531,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage5()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) >50)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) >50)
         {
             challenge_check = true;
             first_floor = 41;
@@ -540,7 +540,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage6()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 60)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 60)
         {
             challenge_check = true;
             first_floor = 51;
@@ -549,7 +549,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage7()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 70)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 70)
         {
             challenge_check = true;
             first_floor = 61;
@@ -558,7 +558,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage8()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 80)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 80)
         {
             challenge_check = true;
             first_floor = 71;
@@ -567,7 +567,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage9()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 90)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 90)
         {
             challenge_check = true;
             first_floor = 81;
@@ -576,7 +576,7 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage10()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 100)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 100)
         {
             challenge_check = true;
             first_floor = 91;
@@ -588,7 +588,7 @@ public class LevelMove : MonoBehaviour
     /// </summary>
     public void SetStage11()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 110)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 110)
         {
             challenge_check = true;
             first_floor = 101;
@@ -598,13 +598,13 @@ public class LevelMove : MonoBehaviour
     }
     public void SetStage12()
     {
-        if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) > 120)
+        if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) > 120)
         {
             challenge_check = true;
             first_floor = 111;
             StartTop();
         }
-        else if (int.Parse(((object)main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"]).ToString()) == 120)
+        else if (int.Parse(main_Server_Chr_Select.publicTable_Json["rows"][0]["floor"]["N"].ToString()) == 120)
         {
             mainServer.warningPopUp.SetActive(true);
             mainServer.waringText.text = gameManager.menu[3][(string)gameManager.nation].ToString();
