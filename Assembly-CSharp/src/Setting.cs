@@ -379,39 +379,28 @@ public class Setting : MonoBehaviour
     /// </summary>
     public int MusicSetting()
     {
-        int MusicSetting = PlayerPrefs.GetInt("Music");
-
-        return MusicSetting;
+        return PlayerPrefs.GetInt("Music");
     }
 
     public int SfxSetting()
     {
-        int SfxSetting = PlayerPrefs.GetInt("Sfx");
-
-        return SfxSetting;
+        return PlayerPrefs.GetInt("Sfx");
     }
 
     public float VolumeSetting()
     {
         // An unset "Volume" reads 1 (full volume), and OnEnable puts that on the slider.
-        float volumeSetting = PlayerPrefs.GetFloat("Volume", 1f);
-	  
-        return volumeSetting;
-		
+        return PlayerPrefs.GetFloat("Volume", 1f);
     }
 
     public int Landscape_Setting()
     {
-        int landscape = PlayerPrefs.GetInt("Landscape");
-
-        return landscape;
+        return PlayerPrefs.GetInt("Landscape");
     }
 
     public int PushSetting()
     {
-        int landscape = PlayerPrefs.GetInt("Push");
-
-        return landscape;
+        return PlayerPrefs.GetInt("Push");
     }
 
     public void Clear()
