@@ -121,6 +121,10 @@ public class GameStageTests
         Assert.False(Pool.f_brick[0].activeSelf);
         Assert.Equal(new Vector3(-2.7f, -0.39f, -11.40701f), Pool.tutorial_box[0].transform.localPosition);
         Assert.Equal(270f, Pool.floor_1.transform.eulerAngles.y, 3);
+
+        // Floor 7 starts on a full-size brick that can be stood on.
+        Lay(7);
+        Assert.Equal(new Vector3(1, 1, 1.5711f), Pool.n_brick[0].transform.localScale);
         NoExceptions();
     }
 
@@ -369,6 +373,10 @@ public class GameStageTests
         GamePlayer p = Enter();
         CamraTracking tracking = Get<CamraTracking>();
         float floorY = Pool.floor_1.transform.position.y;
+
+        // A log passing a corner trigger leaves the floor as it is: only the player turns it.
+        ScenePlayer.Trigger(Get<RotatorColider2>().gameObject, Pool.wood[0]);
+        Assert.Equal(floorY, Pool.floor_1.transform.position.y, 3);
 
         ScenePlayer.Trigger(Get<RotatorColider>().gameObject, P.gameObject);
         Assert.Equal(2, (int)P.myfloor_int);

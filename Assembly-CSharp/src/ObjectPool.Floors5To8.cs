@@ -304,7 +304,7 @@ public partial class ObjectPool : MonoBehaviour {
         //N벽돌
         n_brick[0].transform.localPosition = new Vector3(8.5f, -0.85f, -11.14f);
         n_brick[0].transform.rotation = Quaternion.Euler(0, 0, 0);
-        n_brick[0].transform.localScale = new Vector3(0, 0, 1.5711f);
+        n_brick[0].transform.localScale = new Vector3(1, 1, 1.5711f);
 
         n_brick[1].transform.localPosition = new Vector3(6.4024f, 2.6496f, -10.67f);
         n_brick[1].transform.rotation = Quaternion.Euler(0, 0, 0);
